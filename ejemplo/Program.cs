@@ -1,0 +1,191 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Hace la parte de Unity: registra las escenas, los prefabs y las animaciones, carga el menu principal y
+/// luego lee de la entrada estandar una orden por linea.
+/// </summary>
+static class Program
+{
+    static void Main()
+    {
+        //Escenas en el orden del build: primero los niveles de GameConfig.
+        Motor.RegistrarEscena("Nivel1", Nivel.Construir);
+        Motor.RegistrarEscena("Nivel2", Nivel.Construir);
+        Motor.RegistrarEscena("MenuPrincipal", Menus.MenuPrincipal);
+        Motor.RegistrarEscena("LevelSelect", Menus.LevelSelect);
+        Motor.RegistrarEscena("BuyCar", Menus.BuyCar);
+        Motor.RegistrarEscena("NivelAD", Menus.NivelAD);
+
+        Prefabs.Registrar();
+
+        //Animaciones de los taxis de la tienda, con sus eventos al final del clip.
+        Motor.RegistrarClip("AnimacionTaxisBuyCar", 1f, "DejarDeGirarRuedasEntrada", "TerminoEntrada");
+        Motor.RegistrarClip("AnimacionTaxisBuyCarSalida", 1f, "DejarDeGirarRuedasSalida", "TerminoSalidaAuto");
+
+        Motor.CargarEscena("MenuPrincipal");
+
+        string linea;
+        while (!Motor.PidioSalir && (linea = Console.ReadLine()) != null)
+        {
+            linea = linea.Trim();
+            if (linea.Length == 0)
+                continue;
+            Console.WriteLine("> " + linea);
+            string[] partes = linea.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (partes[0] == "salir")
+                break;
+            Ejecutar(partes);
+        }
+    }
+
+    static void Ejecutar(string[] partes)
+    {
+        string argumento = partes.Length > 1 ? partes[1] : string.Empty;
+        switch (partes[0])
+        {
+            case "esperar":
+                float segundos;
+                if (!float.TryParse(argumento, NumberStyles.Float, CultureInfo.InvariantCulture, out segundos))
+                {
+                    Console.WriteLine("(no es un numero: " + argumento + ")");
+                    break;
+                }
+                Motor.Avanzar(segundos);
+                break;
+            case "tecla":
+                KeyCode tecla;
+                if (!Enum.TryParse<KeyCode>(argumento, true, out tecla))
+                {
+                    Console.WriteLine("(no es una tecla: " + argumento + ")");
+                    break;
+                }
+                Motor.PresionarTecla(tecla);
+                AvanzarUnFrame();
+                Motor.SoltarTecla(tecla);
+                AvanzarUnFrame();
+                break;
+            case "clic":
+                Button boton = Buscar<Button>(argumento);
+                if (boton == null)
+                {
+                    Console.WriteLine("(no hay un boton activo llamado " + argumento + ")");
+                    break;
+                }
+                boton.onClick.Invoke();
+                AvanzarUnFrame();
+                break;
+            case "presionar":
+            case "soltar":
+                EventTrigger trigger = Buscar<EventTrigger>(argumento);
+                if (trigger == null)
+                {
+                    Console.WriteLine("(no hay un objeto activo con EventTrigger llamado " + argumento + ")");
+                    break;
+                }
+                if (partes[0] == "presionar")
+                    trigger.alPresionar.Invoke();
+                else
+                    trigger.alSoltar.Invoke();
+                AvanzarUnFrame();
+                break;
+            case "deslizar":
+                Slider slider = Buscar<Slider>(argumento);
+                if (slider == null)
+                {
+                    Console.WriteLine("(no hay un slider activo llamado " + argumento + ")");
+                    break;
+                }
+                float valor;
+                if (partes.Length < 3 || !float.TryParse(partes[2], NumberStyles.Float, CultureInfo.InvariantCulture, out valor))
+                {
+                    Console.WriteLine("(falta el valor del slider)");
+                    break;
+                }
+                slider.value = valor;
+                AvanzarUnFrame();
+                break;
+            case "ir":
+                Ir(argumento);
+                break;
+            case "pantalla":
+                Pantalla();
+                break;
+            default:
+                Console.WriteLine("(orden desconocida: " + partes[0] + ")");
+                break;
+        }
+    }
+
+    static void AvanzarUnFrame()
+    {
+        Motor.Avanzar(Motor.Paso);
+    }
+
+    /// <summary>
+    /// El componente T de un objeto activo con ese nombre, o null.
+    /// </summary>
+    static T Buscar<T>(string nombre) where T : Component
+    {
+        foreach (T componente in UnityEngine.Object.FindObjectsOfType(typeof(T)))
+        {
+            if (componente.gameObject.activeInHierarchy && componente.gameObject.name == nombre)
+                return componente;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Pone el vehiculo del jugador sobre el primer objeto activo cuyo nombre empieza con nombre.
+    /// </summary>
+    static void Ir(string nombre)
+    {
+        GameObject jugador = GameObject.FindGameObjectWithTag(CadenaMensajes.tagJugador);
+        if (jugador == null)
+        {
+            Console.WriteLine("(no hay jugador en la escena)");
+            return;
+        }
+        foreach (Transform destino in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+        {
+            if (destino.gameObject != jugador && destino.gameObject.activeInHierarchy && destino.gameObject.name.StartsWith(nombre, StringComparison.Ordinal))
+            {
+                jugador.transform.position = destino.position;
+                jugador.transform.rotation = destino.rotation;
+                AvanzarUnFrame();
+                return;
+            }
+        }
+        Console.WriteLine("(no hay un objeto activo cuyo nombre empiece con " + nombre + ")");
+    }
+
+    static void Pantalla()
+    {
+        Console.WriteLine("escena: " + Application.loadedLevelName);
+        foreach (Text texto in UnityEngine.Object.FindObjectsOfType(typeof(Text)))
+        {
+            if (texto.gameObject.activeInHierarchy && texto.enabled && texto.canvasRenderer.GetAlpha() > 0f)
+                Console.WriteLine("texto: " + texto.text);
+        }
+        foreach (Button boton in UnityEngine.Object.FindObjectsOfType(typeof(Button)))
+        {
+            if (!boton.gameObject.activeInHierarchy)
+                continue;
+            //Un boton transparente sigue recibiendo clics, como en Unity; se marca para que se sepa que no se ve.
+            Image imagen = boton.GetComponent<Image>();
+            if (imagen != null && imagen.canvasRenderer.GetAlpha() <= 0f)
+                Console.WriteLine("boton: " + boton.gameObject.name + " (transparente)");
+            else
+                Console.WriteLine("boton: " + boton.gameObject.name);
+        }
+        foreach (UISprite sprite in UnityEngine.Object.FindObjectsOfType(typeof(UISprite)))
+        {
+            if (sprite.gameObject.activeInHierarchy && sprite.enabled && sprite.alpha > 0f)
+                Console.WriteLine("radar: " + sprite.spriteName);
+        }
+        Console.WriteLine("volumen: " + AudioListener.volume.ToString("0.##", CultureInfo.InvariantCulture));
+    }
+}

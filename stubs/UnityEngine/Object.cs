@@ -1,0 +1,135 @@
+// Stand-in for the Unity engine (UnityEngine): UnityEngine.Object, the base of every engine object.
+// A destroyed object compares equal to null and converts to false, as in Unity.
+using System;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        private static long contador;
+        internal long id = ++contador;
+        internal bool destruido;
+        private string nombre = "";
+
+        public Object()
+        {
+        }
+
+        public string name
+        {
+            get { return ObtenerNombre(); }
+            set { PonerNombre(value); }
+        }
+
+        internal virtual string ObtenerNombre()
+        {
+            return nombre;
+        }
+
+        internal virtual void PonerNombre(string valor)
+        {
+            nombre = valor;
+        }
+
+        internal bool Vivo
+        {
+            get { return !destruido; }
+        }
+
+        private static bool EsNulo(Object o)
+        {
+            return ReferenceEquals(o, null) || o.destruido;
+        }
+
+        public static bool operator ==(Object x, Object y)
+        {
+            bool nx = EsNulo(x), ny = EsNulo(y);
+            if (nx || ny)
+                return nx && ny;
+            return ReferenceEquals(x, y);
+        }
+
+        public static bool operator !=(Object x, Object y)
+        {
+            return !(x == y);
+        }
+
+        public static implicit operator bool(Object exists)
+        {
+            return !EsNulo(exists);
+        }
+
+        public override bool Equals(object other)
+        {
+            Object o = other as Object;
+            if (o == null && other != null && !(other is Object))
+                return false;
+            return this == o;
+        }
+
+        public override int GetHashCode()
+        {
+            return id.GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            return name + " (" + GetType().FullName + ")";
+        }
+
+        /// <summary>Destroys the object at the end of the current frame (OnDisable/OnDestroy are called then).</summary>
+        public static void Destroy(Object obj)
+        {
+            if (ReferenceEquals(obj, null) || obj.destruido)
+                return;
+            Motor.PedirDestruccion(obj);
+        }
+
+        /// <summary>Keeps a root GameObject (or the object of a component) alive across level loads.</summary>
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject;
+            if (ReferenceEquals(go, null) && target is Component)
+                go = ((Component)target).gameObject;
+            if (!ReferenceEquals(go, null))
+                go.conservar = true;
+        }
+
+        /// <summary>
+        /// Copies an object. A prefab registered with Motor.RegistrarPrefab is built again by its builder
+        /// (a fresh live copy named "name(Clone)"); any other GameObject is copied field by field.
+        /// </summary>
+        public static Object Instantiate(Object original)
+        {
+            if (ReferenceEquals(original, null))
+                throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject go = original as GameObject;
+            if (!ReferenceEquals(go, null))
+                return Motor.Instanciar(go);
+            Component c = original as Component;
+            if (!ReferenceEquals(c, null))
+            {
+                int indice = c.gameObject.componentes.IndexOf(c);
+                GameObject copia = Motor.Instanciar(c.gameObject);
+                return copia.componentes[indice];
+            }
+            Object o = (Object)original.MemberwiseClone();
+            o.id = ++contador;
+            o.PonerNombre(original.name + "(Clone)");
+            return o;
+        }
+
+        /// <summary>First live component (or GameObject) of that type on an active object.</summary>
+        public static Object FindObjectOfType(Type type)
+        {
+            Object[] todos = FindObjectsOfType(type);
+            return todos.Length > 0 ? todos[0] : null;
+        }
+
+        /// <summary>Every live component (or GameObject) of that type on active objects, in creation order.</summary>
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            return Motor.Buscar(type).ToArray();
+        }
+    }
+}
