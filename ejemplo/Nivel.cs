@@ -49,12 +49,14 @@ static class Nivel
         GameObject camaraJuego = Piezas.Referencia(Piezas.Objeto("CamaraJuego"), NombresReferencias.NOMBRES_REFERENCIAS.CAMARA_JUEGO);
         camaraJuego.tag = "MainCamera";
         camaraJuego.transform.position = new Vector3(0f, 10f, 5f);
+        //Todo el nivel queda a menos de farClipPlane + 10 del vehiculo: el radar y los controladores de la ciudad
+        //apagan lo que esta mas lejos.
         camaraJuego.AddComponent<Camera>().farClipPlane = 1000f;
         camaraJuego.AddComponent<AudioListener>();
         camaraJuego.AddComponent<Skybox>();
         camaraJuego.AddComponent<SmoothLookAt>();
         camaraJuego.AddComponent<CamSmoothFollow>();
-        camaraJuego.AddComponent<BuscarTargetJugadorCamara>().objetoASeguir = NombresReferencias.NOMBRES_REFERENCIAS.CENTRO_DE_MASA_JUGADOR;
+        camaraJuego.AddComponent<BuscarTargetJugadorCamara>();
         camaraJuego.AddComponent<ControlAlCaerFueraDelNivel>();
         camaraJuego.AddComponent<LayerCullDistance>();
 
@@ -127,8 +129,9 @@ static class Nivel
         Piezas.Referencia(Piezas.Objeto("LugarSpawn1"), NombresReferencias.NOMBRES_REFERENCIAS.LUGARES_DE_SPAWN).transform.position = new Vector3(-60f, 0f, 60f);
         Piezas.Referencia(Piezas.Objeto("LugarSpawn2"), NombresReferencias.NOMBRES_REFERENCIAS.LUGARES_DE_SPAWN).transform.position = new Vector3(150f, 0f, -120f);
 
-        //El hospital no tiene trigger: la entrega es en la marca de destino (ManagerDestino), que se pone en
-        //la llegada del hospital.
+        //El hospital no tiene trigger: la entrega es en la marca de destino (ManagerDestino), que ManagerEnfermos
+        //pone en la llegada del hospital. Con los dos triggers, al llegar al hospital la ambulancia pasa a la
+        //marca llevando todavia al enfermo y OnLlegoAlHospital se postea dos veces.
         GameObject hospital = Piezas.Referencia(Piezas.Objeto("Hospital"), NombresReferencias.NOMBRES_REFERENCIAS.HOSPITAL);
         hospital.transform.position = new Vector3(100f, 0f, 100f);
         hospital.AddComponent<MeshRenderer>().tamano = new Vector3(20f, 10f, 20f);
@@ -158,8 +161,9 @@ static class Nivel
     }
 
     /// <summary>
-    /// La interfaz: presentacion (su boton empieza el nivel), GUI del juego (reloj, monedas, pausa, reinicio
-    /// de la ambulancia y los cuatro pulsadores de manejo), pausa, salida, resumen y el aviso en pantalla.
+    /// La interfaz: presentacion (su boton empieza el nivel), reloj, GUI del juego (monedas, pausa, reinicio de
+    /// la ambulancia y los cuatro pulsadores de manejo), pausa, salida, resumen y el aviso en pantalla. Lo que
+    /// aparece con un fundido empieza transparente.
     /// </summary>
     private static void Interfaz(ManagerEscenaJuego escena)
     {
@@ -169,8 +173,9 @@ static class Nivel
         Piezas.Texto("Titulo", presentacion, "Pick up the patients and take them to the hospital.");
         Boton("Empezar", presentacion, "Start", escena.PostInit);
 
+        Reloj(canvas);
+
         GameObject gui = Piezas.Referencia(Piezas.Panel("PanelGUIJuego", canvas, 0.5f), NombresReferencias.NOMBRES_REFERENCIAS.PANEL_GUI_JUEGO);
-        Reloj(gui);
         Puntaje(gui);
         Boton("Pausa", gui, "Pause", escena.PostPausaOn);
         Boton("ReiniciarAmbulancia", gui, "Reset car", escena.PostReiniciarAmbulancia);
@@ -183,6 +188,7 @@ static class Nivel
         Piezas.Pulsador("Frenar", controles, frenar.OnPointerDown, frenar.OnPointerUp);
         Piezas.Pulsador("DoblarDer", controles, doblarDer.OnPointerDown, doblarDer.OnPointerUp);
         Piezas.Pulsador("DoblarIzq", controles, doblarIzq.OnPointerDown, doblarIzq.OnPointerUp);
+        Transparente(gui);
 
         GameObject pausa = Piezas.Referencia(Piezas.Panel("PanelPausa", canvas, 0.5f), NombresReferencias.NOMBRES_REFERENCIAS.PANEL_PAUSA);
         Piezas.Texto("Titulo", pausa, "Paused");
@@ -190,11 +196,13 @@ static class Nivel
         Piezas.Referencia(Piezas.Deslizador("VolumenJuego", pausa, valor => escena.CambiarVolumen()).gameObject, NombresReferencias.NOMBRES_REFERENCIAS.SLIDER_VOLUMEN_JUEGO);
         Boton("ReiniciarNivel", pausa, "Restart level", escena.PostReiniciarNivel);
         Boton("Salir", pausa, "Exit", escena.PostExitOn);
+        Transparente(pausa);
 
         GameObject salir = Piezas.Referencia(Piezas.Panel("PanelSalir", canvas, 0.5f), NombresReferencias.NOMBRES_REFERENCIAS.PANEL_EXIT);
         Piezas.Texto("Titulo", salir, "Leave the level?");
         Boton("SalirSi", salir, "Yes", escena.PostSalirDelNivel);
         Boton("SalirNo", salir, "No", escena.PostExitOff);
+        Transparente(salir);
 
         GameObject resumen = Piezas.Referencia(Piezas.Objeto("PanelResumen", canvas), NombresReferencias.NOMBRES_REFERENCIAS.PANEL_RESUMEN);
         resumen.AddComponent<Image>();
@@ -210,6 +218,7 @@ static class Nivel
         Piezas.Referencia(Boton("Seguir", resumen, "Continue", null).gameObject, NombresReferencias.NOMBRES_REFERENCIAS.BOTON_RESUMEN);
         Piezas.Referencia(Boton("Tienda", resumen, "Shop", escena.CargarShop).gameObject, NombresReferencias.NOMBRES_REFERENCIAS.BOTON_SHOP_EN_JUEGO);
         Piezas.Referencia(Boton("Monedas", resumen, "Free coins", escena.CargarCoins).gameObject, NombresReferencias.NOMBRES_REFERENCIAS.BOTON_GET_COINS_JUEGO);
+        Transparente(resumen);
 
         GameObject aviso = Piezas.Referencia(Piezas.Objeto("Aviso", canvas), NombresReferencias.NOMBRES_REFERENCIAS.AVISO_EN_PANTALLA);
         aviso.AddComponent<Image>();
@@ -220,10 +229,11 @@ static class Nivel
 
     /// <summary>
     /// El reloj del enfermo (RELOJ): la imagen que se vacia y sus fundidos; ControladorReloj usa el del grupo 1.
+    /// Esta fuera del panel de la GUI porque se muestra y se oculta solo, con su propio fundido.
     /// </summary>
-    private static void Reloj(GameObject gui)
+    private static void Reloj(GameObject canvas)
     {
-        GameObject reloj = Piezas.Referencia(Piezas.Objeto("Reloj", gui), NombresReferencias.NOMBRES_REFERENCIAS.RELOJ);
+        GameObject reloj = Piezas.Referencia(Piezas.Objeto("Reloj", canvas), NombresReferencias.NOMBRES_REFERENCIAS.RELOJ);
         reloj.AddComponent<Image>().fillAmount = 0f;
         reloj.AddComponent<FadeAlphaTweenUI>().grupo = 0;
         FadeAlphaTweenUI fadeReloj = reloj.AddComponent<FadeAlphaTweenUI>();
@@ -231,6 +241,7 @@ static class Nivel
         fadeReloj.tiempoDuracion = 0.5f;
         reloj.AddComponent<ControladorReloj>();
         Piezas.Texto("TextoReloj", reloj, "Time left");
+        Transparente(reloj);
     }
 
     /// <summary>
@@ -280,6 +291,15 @@ static class Nivel
             new ConfigRadar { nombreTexturaObjeto = "Hospital", nombreReferenciaObjeto = NombresReferencias.NOMBRES_REFERENCIAS.HOSPITAL },
             new ConfigRadar { nombreTexturaObjeto = "Destino", nombreReferenciaObjeto = NombresReferencias.NOMBRES_REFERENCIAS.MARCA_DESTINO, esObjetoCreadoDinamicamente = true },
         };
+    }
+
+    /// <summary>
+    /// Deja transparentes los graficos del objeto y sus hijos: no se ven hasta que su fundido los muestra.
+    /// </summary>
+    private static void Transparente(GameObject objeto)
+    {
+        foreach (Graphic grafico in objeto.GetComponentsInChildren<Graphic>())
+            grafico.canvasRenderer.SetAlpha(0f);
     }
 
     /// <summary>

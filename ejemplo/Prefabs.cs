@@ -50,6 +50,8 @@ static class Prefabs
 
         GameObject monedas = Construir.Referencia(Construir.Objeto("MonedasAmbulancia", vehiculo), NombresReferencias.NOMBRES_REFERENCIAS.SISTEMA_DE_PARTICULAS_MONEDAS_AMBULANCIA);
         monedas.AddComponent<ParticleSystem>().duration = 1f;
+        //El renderer que Unity pone con todo sistema de particulas (ParticleSystemRenderer).
+        monedas.AddComponent<Renderer>();
         monedas.AddComponent<SortingLayerParticleSystem>();
 
         GameObject sonidos = Construir.Objeto("SonidosAmbulancia", vehiculo);

@@ -13,12 +13,12 @@ static class Program
     static void Main()
     {
         //Escenas en el orden del build: primero los niveles de GameConfig.
-        Motor.RegistrarEscena("Nivel1", Nivel.Construir);
-        Motor.RegistrarEscena("Nivel2", Nivel.Construir);
-        Motor.RegistrarEscena("MenuPrincipal", Menus.MenuPrincipal);
-        Motor.RegistrarEscena("LevelSelect", Menus.LevelSelect);
-        Motor.RegistrarEscena("BuyCar", Menus.BuyCar);
-        Motor.RegistrarEscena("NivelAD", Menus.NivelAD);
+        Motor.RegistrarEscena("Nivel1", Escena(Nivel.Construir));
+        Motor.RegistrarEscena("Nivel2", Escena(Nivel.Construir));
+        Motor.RegistrarEscena("MenuPrincipal", Escena(Menus.MenuPrincipal));
+        Motor.RegistrarEscena("LevelSelect", Escena(Menus.LevelSelect));
+        Motor.RegistrarEscena("BuyCar", Escena(Menus.BuyCar));
+        Motor.RegistrarEscena("NivelAD", Escena(Menus.NivelAD));
 
         Prefabs.Registrar();
 
@@ -27,6 +27,7 @@ static class Program
         Motor.RegistrarClip("AnimacionTaxisBuyCarSalida", 1f, "DejarDeGirarRuedasSalida", "TerminoSalidaAuto");
 
         Motor.CargarEscena("MenuPrincipal");
+        PrimerFrameDeEscenaNueva();
 
         string linea;
         while (!Motor.PidioSalir && (linea = Console.ReadLine()) != null)
@@ -39,7 +40,34 @@ static class Program
             if (partes[0] == "salir")
                 break;
             Ejecutar(partes);
+            PrimerFrameDeEscenaNueva();
         }
+    }
+
+    /// <summary>
+    /// Se pone en true cada vez que se construye una escena.
+    /// </summary>
+    static bool escenaNueva;
+
+    static Action Escena(Action construir)
+    {
+        return () =>
+        {
+            escenaNueva = true;
+            construir();
+        };
+    }
+
+    /// <summary>
+    /// Unity dibuja el primer frame de una escena (Start de sus scripts) antes de recibir la primera entrada:
+    /// si se cargo una escena, corre un frame antes de la orden siguiente.
+    /// </summary>
+    static void PrimerFrameDeEscenaNueva()
+    {
+        if (!escenaNueva)
+            return;
+        escenaNueva = false;
+        AvanzarUnFrame();
     }
 
     static void Ejecutar(string[] partes)
@@ -167,7 +195,7 @@ static class Program
         Console.WriteLine("escena: " + Application.loadedLevelName);
         foreach (Text texto in UnityEngine.Object.FindObjectsOfType(typeof(Text)))
         {
-            if (texto.gameObject.activeInHierarchy && texto.enabled && texto.canvasRenderer.GetAlpha() > 0f)
+            if (texto.gameObject.activeInHierarchy && texto.enabled && texto.canvasRenderer.GetAlpha() > 0f && texto.text != string.Empty)
                 Console.WriteLine("texto: " + texto.text);
         }
         foreach (Button boton in UnityEngine.Object.FindObjectsOfType(typeof(Button)))

@@ -31,11 +31,6 @@ namespace UnityEngine
             nombre = valor;
         }
 
-        internal bool Vivo
-        {
-            get { return !destruido; }
-        }
-
         private static bool EsNulo(Object o)
         {
             return ReferenceEquals(o, null) || o.destruido;
