@@ -209,6 +209,11 @@ static class Program
             else
                 Console.WriteLine("boton: " + boton.gameObject.name);
         }
+        foreach (Image imagen in UnityEngine.Object.FindObjectsOfType(typeof(Image)))
+        {
+            if (imagen.gameObject.activeInHierarchy && imagen.GetComponent<Button>() == null && imagen.color.a * imagen.canvasRenderer.GetAlpha() > 0f)
+                Console.WriteLine("imagen: " + imagen.transform.parent.name + "/" + imagen.gameObject.name);
+        }
         foreach (UISprite sprite in UnityEngine.Object.FindObjectsOfType(typeof(UISprite)))
         {
             if (sprite.gameObject.activeInHierarchy && sprite.enabled && sprite.alpha > 0f)

@@ -50,7 +50,7 @@ public class ControladorAudio : MonoBehaviour
 		{
 			auxAudioName = pathAudio + ConfigSingleton.Instance.option[ CadenaMensajes.nombreBaseAudio + i ];
 
-			clipsAudio.Add( enumName, Resources.Load<AudioClip>( auxAudioName ) );
+			clipsAudio[ enumName ] = Resources.Load<AudioClip>( auxAudioName );
 
 			enumName++;
 		}
@@ -58,8 +58,8 @@ public class ControladorAudio : MonoBehaviour
 
 	public static AudioClip ObtenerAudioClip( NOMBRES_CLIPS_AUDIO nombre )
 	{
-		// Allows clips to be requested before any ControladorAudio has run Awake. A second Awake
-		// would call Add again with existing keys and throw.
+		// Allows clips to be requested before any ControladorAudio has run Awake. A later Awake
+		// (the next level) loads the clips again over the same keys.
 		if( clipsAudio.Count == 0 )
 		{
 			Init();

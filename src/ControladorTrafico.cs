@@ -171,9 +171,7 @@ public class ControladorTrafico : MonoBehaviour
 
 		if( audioSource != null )
 		{
-			// The AudioSource is turned off on every change, including activation, so a car's
-			// audio never comes back through this method.
-			audioSource.enabled = false;
+			audioSource.enabled = activar;
 		}
 		
 		estadoActivacion = activar;	

@@ -211,10 +211,8 @@ public class ManagerBuyCar : MonoBehaviour
         Debug.Log("full ad");
         // Each fully watched ad adds 1000 gold to the shared score.
         Singleton<ScoreManager>.Instance.score.totalGold += 1000;
-        // This save runs before saveStatus writes the new total, so the new gold is only queued,
-        // not yet flushed to disk.
-        PlayerPrefs.Save();
         Singleton<ScoreManager>.Instance.score.saveStatus();
+        PlayerPrefs.Save();
     }
 
     private void handleSkippedad()

@@ -452,8 +452,8 @@ public class ManagerEscenaJuego : MonoBehaviour
 
         // Adds 1000 coins per finished ad, e.g. 250 becomes 1250.
         ScoreManager.Instance.score.totalGold = ScoreManager.Instance.score.totalGold + 1000;
-        PlayerPrefs.Save();
         ScoreManager.Instance.score.saveStatus();
+        PlayerPrefs.Save();
     }
 
     void handleSkippedad()
