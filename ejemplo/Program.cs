@@ -219,6 +219,12 @@ static class Program
             if (sprite.gameObject.activeInHierarchy && sprite.enabled && sprite.alpha > 0f)
                 Console.WriteLine("radar: " + sprite.spriteName);
         }
+        GameObject jugador = GameObject.FindGameObjectWithTag(CadenaMensajes.tagJugador);
+        if (jugador != null)
+        {
+            Vector3 posicion = jugador.transform.position;
+            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "jugador: {0} en ({1:0}, {2:0}, {3:0})", jugador.name, posicion.x, posicion.y, posicion.z));
+        }
         Console.WriteLine("volumen: " + AudioListener.volume.ToString("0.##", CultureInfo.InvariantCulture));
     }
 }

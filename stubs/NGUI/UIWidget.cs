@@ -12,7 +12,7 @@ public class UIWidget : MonoBehaviour
 	/// <summary>
 	/// NGUI sizes the widget to its texture's pixels. There are no textures here, so the size stays as set.
 	/// </summary>
-	public virtual void MakePixelPerfect()
+	public void MakePixelPerfect()
 	{
 	}
 }

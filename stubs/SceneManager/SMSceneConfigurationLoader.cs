@@ -16,10 +16,7 @@ public static class SMSceneConfigurationLoader
 		List<string> niveles = new List<string>();
 		foreach (XmlNode nodo in documento.DocumentElement.ChildNodes)
 		{
-			if (nodo.NodeType == XmlNodeType.Element)
-			{
-				niveles.Add(nodo.InnerText.Trim());
-			}
+			niveles.Add(nodo.InnerText);
 		}
 		return new SMSceneConfiguration(name, niveles.ToArray());
 	}

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): audio without sound. AudioSource records its clip, volume,
+// Stand-in for the Unity engine (UnityEngine): audio without sound. AudioSource records its clip,
 // loop and whether it is playing (a clip stops after its length unless it loops); AudioListener keeps the
 // global volume and pause; AudioClip is a placeholder file under Resources.
 namespace UnityEngine
@@ -21,7 +21,6 @@ namespace UnityEngine
         private AudioClip clipActual;
         private bool repetir;
         private bool alDespertar = true;
-        private float volumen = 1f;
         private bool reproduciendo;
         private float restante;
         private int cuadroInicio;
@@ -43,12 +42,6 @@ namespace UnityEngine
         {
             get { return alDespertar; }
             set { alDespertar = value; }
-        }
-
-        public float volume
-        {
-            get { return volumen; }
-            set { volumen = Mathf.Clamp01(value); }
         }
 
         public bool isPlaying

@@ -40,7 +40,6 @@ namespace UnityEngine
         public string tag
         {
             get { return objeto.tag; }
-            set { objeto.tag = value; }
         }
 
         public bool CompareTag(string tag)
@@ -51,11 +50,6 @@ namespace UnityEngine
         /// <summary>Called right after the component is attached (before any callback).</summary>
         internal virtual void AlAgregar()
         {
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return objeto.GetComponent(type);
         }
 
         public T GetComponent<T>() where T : Component
@@ -76,21 +70,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() where T : Component
         {
             return objeto.GetComponentsInChildren<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-        {
-            return objeto.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public void SendMessage(string methodName)
-        {
-            objeto.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            objeto.SendMessage(methodName, value);
         }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -164,11 +143,6 @@ namespace UnityEngine
             Motor.AgregarInvocacion(this, methodName, time);
         }
 
-        public void CancelInvoke()
-        {
-            Motor.CancelarInvocaciones(this, null);
-        }
-
         public void CancelInvoke(string methodName)
         {
             Motor.CancelarInvocaciones(this, methodName);
@@ -201,7 +175,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A running coroutine; `yield return` of one waits until it ends.</summary>
+    /// <summary>A running coroutine.</summary>
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour dueno;
@@ -209,7 +183,6 @@ namespace UnityEngine
         internal bool terminada;
         internal int cuadroListo;
         internal double esperaHasta;
-        internal Coroutine esperando;
 
         internal Coroutine()
         {

@@ -80,8 +80,6 @@ namespace UnityEngine
         private Vector3 velocidad;
         private Vector3 velocidadAngular;
         private bool gravedad = true;
-        private bool cinematico;
-        private bool dormido;
 
         public Vector3 velocity
         {
@@ -101,25 +99,12 @@ namespace UnityEngine
             set { gravedad = value; }
         }
 
-        public bool isKinematic
-        {
-            get { return cinematico; }
-            set { cinematico = value; }
-        }
-
         public void Sleep()
         {
-            dormido = true;
         }
 
         public void WakeUp()
         {
-            dormido = false;
-        }
-
-        public bool IsSleeping()
-        {
-            return dormido;
         }
     }
 }

@@ -78,42 +78,25 @@ namespace UnityEngine
         /// <summary>Unity 4: adds a component by class name, looked up among the loaded assemblies.</summary>
         public Component AddComponent(string className)
         {
-            Type tipo = Motor.TipoPorNombre(className);
-            if (tipo == null)
-            {
-                Debug.LogError("AddComponent asking for invalid class name '" + className + "'");
-                return null;
-            }
-            return AddComponent(tipo);
+            return AddComponent(Motor.TipoPorNombre(className));
         }
 
         public Component AddComponent(Type componentType)
         {
-            if (componentType == null || !typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract
-                || componentType == typeof(Transform))
-            {
-                Debug.LogError("AddComponent: cannot add " + componentType);
-                return null;
-            }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.objeto = this;
             componentes.Add(c);
             c.AlAgregar();
-            Motor.ComponenteAgregado(c);
+            Motor.ActualizarComponente(c);
             return c;
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in componentes)
-                if (type.IsInstanceOfType(c))
-                    return c;
-            return null;
         }
 
         public T GetComponent<T>() where T : Component
         {
-            return (T)GetComponent(typeof(T));
+            foreach (Component c in componentes)
+                if (c is T)
+                    return (T)c;
+            return null;
         }
 
         public T[] GetComponents<T>() where T : Component
@@ -127,48 +110,33 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() where T : Component
         {
-            T[] todos = GetComponentsInChildren<T>(false);
+            T[] todos = GetComponentsInChildren<T>();
             return todos.Length > 0 ? todos[0] : null;
         }
 
+        /// <summary>Components of this active object and its active descendants (depth first).</summary>
         public T[] GetComponentsInChildren<T>() where T : Component
         {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        /// <summary>Components of this object and its descendants (depth first); inactive objects only if asked.</summary>
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-        {
             List<T> lista = new List<T>();
-            Recolectar(this, includeInactive, lista);
+            Recolectar(this, lista);
             return lista.ToArray();
         }
 
-        private static void Recolectar<T>(GameObject go, bool inactivos, List<T> lista) where T : Component
+        private static void Recolectar<T>(GameObject go, List<T> lista) where T : Component
         {
-            if (!inactivos && !go.activeInHierarchy)
+            if (!go.activeInHierarchy)
                 return;
             foreach (Component c in go.componentes)
                 if (c is T)
                     lista.Add((T)c);
             foreach (Transform hijo in go.transformPropio.hijos.ToArray())
-                Recolectar(hijo.gameObject, inactivos, lista);
-        }
-
-        public void SendMessage(string methodName)
-        {
-            Motor.EnviarMensaje(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            Motor.EnviarMensaje(this, methodName, value, true, SendMessageOptions.RequireReceiver);
+                Recolectar(hijo.gameObject, lista);
         }
 
         /// <summary>Calls the method of that name (private too) on every MonoBehaviour of this active object.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            Motor.EnviarMensaje(this, methodName, value, true, options);
+            Motor.EnviarMensaje(this, methodName, value, options);
         }
 
         /// <summary>First live active object with that name.</summary>

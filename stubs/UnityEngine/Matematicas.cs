@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): value types and math (Vector2, Vector3, Quaternion, Mathf,
 // Color, Color32, Rect, Bounds), with Unity's conventions (left-handed, Euler order Z, X, Y, degrees).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -16,13 +15,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
             this.z = z;
-        }
-
-        public Vector3(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-            z = 0f;
         }
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
@@ -54,11 +46,6 @@ namespace UnityEngine
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
 
-        public static float Dot(Vector3 a, Vector3 b)
-        {
-            return a.x * b.x + a.y * b.y + a.z * b.z;
-        }
-
         public static Vector3 Cross(Vector3 a, Vector3 b)
         {
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
@@ -71,31 +58,8 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-
-        public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
-        public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-
-        public override bool Equals(object other)
-        {
-            if (!(other is Vector3))
-                return false;
-            Vector3 v = (Vector3)other;
-            return x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z);
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-        }
     }
 
     public struct Vector2
@@ -120,11 +84,6 @@ namespace UnityEngine
         public static implicit operator Vector3(Vector2 v)
         {
             return new Vector3(v.x, v.y, 0f);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
         }
     }
 
@@ -205,17 +164,13 @@ namespace UnityEngine
             return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
 
+        /// <summary>Forward along `forward`, with the world up.</summary>
         public static Quaternion LookRotation(Vector3 forward)
-        {
-            return LookRotation(forward, Vector3.up);
-        }
-
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             Vector3 f = forward.normalized;
             if (f.sqrMagnitude == 0f)
                 return identity;
-            Vector3 r = Vector3.Cross(upwards, f);
+            Vector3 r = Vector3.Cross(Vector3.up, f);
             if (r.sqrMagnitude < 1E-10f)
                 r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.forward, f);
             r = r.normalized;
@@ -290,13 +245,8 @@ namespace UnityEngine
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
             Vector3 u = new Vector3(q.x, q.y, q.z);
-            Vector3 t = 2f * Vector3.Cross(u, v);
-            return v + q.w * t + Vector3.Cross(u, t);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
+            Vector3 t = Vector3.Cross(u, v) * 2f;
+            return v + t * q.w + Vector3.Cross(u, t);
         }
     }
 
@@ -304,20 +254,10 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
-        public const float Rad2Deg = 180f / PI;
 
         public static float Sin(float f) { return (float)Math.Sin(f); }
 
         public static float Clamp(float value, float min, float max)
-        {
-            if (value < min)
-                return min;
-            if (value > max)
-                return max;
-            return value;
-        }
-
-        public static int Clamp(int value, int min, int max)
         {
             if (value < min)
                 return min;
@@ -341,21 +281,10 @@ namespace UnityEngine
         public static float Max(float a, float b) { return a > b ? a : b; }
     }
 
-    /// <summary>Random numbers; the sequence starts from a fixed seed so that runs repeat (set `seed` to change it).</summary>
+    /// <summary>Random numbers; the sequence starts from a fixed seed so that runs repeat.</summary>
     public static class Random
     {
-        private static int semilla;
         private static System.Random generador = new System.Random(0);
-
-        public static int seed
-        {
-            get { return semilla; }
-            set
-            {
-                semilla = value;
-                generador = new System.Random(value);
-            }
-        }
 
         /// <summary>An int in [min, max) (min when max &lt;= min).</summary>
         public static int Range(int min, int max)
@@ -385,16 +314,7 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f)
-        {
-        }
-
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
     }
 
     public struct Color32
@@ -416,11 +336,6 @@ namespace UnityEngine
         {
             return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
         }
-
-        public override string ToString()
-        {
-            return string.Format("RGBA({0}, {1}, {2}, {3})", r, g, b, a);
-        }
     }
 
     public struct Rect
@@ -438,11 +353,6 @@ namespace UnityEngine
             alto = height;
         }
 
-        public float x { get { return xMinimo; } set { xMinimo = value; } }
-        public float y { get { return yMinimo; } set { yMinimo = value; } }
-        public float width { get { return ancho; } set { ancho = value; } }
-        public float height { get { return alto; } set { alto = value; } }
-
         /// <summary>Centre; setting it moves the rectangle and keeps its size.</summary>
         public Vector2 center
         {
@@ -458,12 +368,6 @@ namespace UnityEngine
         {
             return point.x >= xMinimo && point.x < xMinimo + ancho && point.y >= yMinimo && point.y < yMinimo + alto;
         }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})",
-                xMinimo, yMinimo, ancho, alto);
-        }
     }
 
     public struct Bounds
@@ -477,9 +381,8 @@ namespace UnityEngine
             extension = size * 0.5f;
         }
 
-        public Vector3 center { get { return centro; } set { centro = value; } }
-        public Vector3 size { get { return extension * 2f; } set { extension = value * 0.5f; } }
-        public Vector3 extents { get { return extension; } set { extension = value; } }
+        public Vector3 center { get { return centro; } }
+        public Vector3 size { get { return extension * 2f; } }
         public Vector3 min { get { return centro - extension; } }
         public Vector3 max { get { return centro + extension; } }
 
@@ -487,11 +390,6 @@ namespace UnityEngine
         {
             Vector3 a0 = min, a1 = max, b0 = bounds.min, b1 = bounds.max;
             return a0.x <= b1.x && a1.x >= b0.x && a0.y <= b1.y && a1.y >= b0.y && a0.z <= b1.z && a1.z >= b0.z;
-        }
-
-        public override string ToString()
-        {
-            return "Center: " + centro + ", Extents: " + extension;
         }
     }
 }

@@ -92,7 +92,7 @@ namespace UnityEngine
         /// (SendMessage) to the Animator's GameObject.</summary>
         public static void RegistrarClip(string estado, float duracion, params string[] eventos)
         {
-            clips[estado] = new Clip { duracion = duracion, eventos = eventos ?? new string[0] };
+            clips[estado] = new Clip { duracion = duracion, eventos = eventos };
         }
 
         /// <summary>Loads a scene now: destroys every root not kept by DontDestroyOnLoad, then builds it.</summary>
@@ -195,20 +195,8 @@ namespace UnityEngine
         private static void Tareas()
         {
             foreach (Func<bool> tarea in tareas.ToArray())
-            {
-                bool sigue;
-                try
-                {
-                    sigue = tarea();
-                }
-                catch (Exception ex)
-                {
-                    Imprimir(ex);
-                    sigue = false;
-                }
-                if (!sigue)
+                if (!tarea())
                     tareas.Remove(tarea);
-            }
         }
 
         // ---------------------------------------------------------------- objects, construction, lifecycle
@@ -313,11 +301,6 @@ namespace UnityEngine
             }
         }
 
-        internal static void ComponenteAgregado(Component c)
-        {
-            ActualizarComponente(c);
-        }
-
         /// <summary>After SetActive or a change of parent: the object and its descendants, then coroutines of
         /// objects now inactive end, as in Unity.</summary>
         internal static void CambioDeActividad(GameObject go)
@@ -345,10 +328,8 @@ namespace UnityEngine
             {
                 if (go.destruido || go.pendiente || !go.activeInHierarchy)
                     continue;
-                if (tipo.IsInstanceOfType(go))
-                    lista.Add(go);
                 foreach (Component c in go.componentes)
-                    if (tipo.IsInstanceOfType(c) && !c.destruido)
+                    if (tipo.IsInstanceOfType(c))
                         lista.Add(c);
             }
             return lista;
@@ -483,17 +464,7 @@ namespace UnityEngine
                 DestruirObjeto(go);
                 return;
             }
-            Component c = o as Component;
-            if (ReferenceEquals(c, null))
-            {
-                o.destruido = true;
-                return;
-            }
-            if (c is Transform)
-            {
-                Debug.LogError("Destroying the transform component is not allowed.");
-                return;
-            }
+            Component c = (Component)o;
             Behaviour b = c as Behaviour;
             if (b != null && b.habilitadoMotor)
             {
@@ -557,7 +528,7 @@ namespace UnityEngine
         private static void CargarAhora(string nombre)
         {
             Action construir;
-            if (nombre == null || !escenas.TryGetValue(nombre, out construir))
+            if (!escenas.TryGetValue(nombre, out construir))
             {
                 Debug.LogError("Level '" + nombre + "' (-1) couldn't be loaded because it has not been added to the build settings.");
                 return;
@@ -580,9 +551,9 @@ namespace UnityEngine
             if (metodos.TryGetValue((tipo, nombre), out lista))
                 return lista;
             List<MethodInfo> encontrados = new List<MethodInfo>();
-            for (Type t = tipo; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+            for (Type t = tipo; t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (m.Name == nombre && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1)
+                    if (m.Name == nombre && m.GetParameters().Length <= 1)
                         encontrados.Add(m);
             lista = encontrados.ToArray();
             metodos[(tipo, nombre)] = lista;
@@ -607,14 +578,11 @@ namespace UnityEngine
         {
             try
             {
-                object resultado = m.Invoke(c, argumentos);
-                IEnumerator rutina = resultado as IEnumerator;
-                if (rutina != null && c is MonoBehaviour)
-                    IniciarRutina((MonoBehaviour)c, rutina);
+                m.Invoke(c, argumentos);
             }
             catch (TargetInvocationException ex)
             {
-                Imprimir(ex.InnerException ?? ex);
+                Imprimir(ex.InnerException);
             }
         }
 
@@ -626,9 +594,9 @@ namespace UnityEngine
 
         /// <summary>SendMessage: every MonoBehaviour of an active object, one method of that name each; a
         /// method with no parameter is called without the value.</summary>
-        internal static void EnviarMensaje(GameObject go, string nombre, object valor, bool conValor, SendMessageOptions opciones)
+        internal static void EnviarMensaje(GameObject go, string nombre, object valor, SendMessageOptions opciones)
         {
-            if (ReferenceEquals(go, null) || go.destruido || !go.activeInHierarchy)
+            if (go.destruido || !go.activeInHierarchy)
                 return;
             bool recibido = false;
             foreach (Component c in go.componentes.ToArray())
@@ -638,17 +606,14 @@ namespace UnityEngine
                 MethodInfo elegido = null;
                 object[] argumentos = null;
                 MethodInfo[] candidatos = Metodos(c.GetType(), nombre);
-                if (conValor)
+                foreach (MethodInfo m in candidatos)
                 {
-                    foreach (MethodInfo m in candidatos)
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (ps.Length == 1 && (valor == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(valor)))
                     {
-                        ParameterInfo[] ps = m.GetParameters();
-                        if (ps.Length == 1 && (valor == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(valor)))
-                        {
-                            elegido = m;
-                            argumentos = new[] { valor };
-                            break;
-                        }
+                        elegido = m;
+                        argumentos = new[] { valor };
+                        break;
                     }
                 }
                 if (elegido == null)
@@ -667,7 +632,6 @@ namespace UnityEngine
             Type tipo;
             if (tipos.TryGetValue(nombre, out tipo))
                 return tipo;
-            Type porNombre = null;
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] definidos;
@@ -681,23 +645,14 @@ namespace UnityEngine
                 }
                 foreach (Type t in definidos)
                 {
-                    if (!typeof(Component).IsAssignableFrom(t))
-                        continue;
-                    if (t.FullName == nombre)
+                    if (t.Name == nombre && typeof(Component).IsAssignableFrom(t))
                     {
-                        tipo = t;
-                        break;
+                        tipos[nombre] = t;
+                        return t;
                     }
-                    if (porNombre == null && t.Name == nombre)
-                        porNombre = t;
                 }
-                if (tipo != null)
-                    break;
             }
-            tipo = tipo ?? porNombre;
-            if (tipo != null)
-                tipos[nombre] = tipo;
-            return tipo;
+            return null;
         }
 
         // ---------------------------------------------------------------- Invoke and coroutines
@@ -709,7 +664,7 @@ namespace UnityEngine
 
         internal static void CancelarInvocaciones(MonoBehaviour mb, string nombre)
         {
-            invocaciones.RemoveAll(i => ReferenceEquals(i.dueno, mb) && (nombre == null || i.nombre == nombre));
+            invocaciones.RemoveAll(i => ReferenceEquals(i.dueno, mb) && i.nombre == nombre);
         }
 
         private static void Invocaciones()
@@ -730,8 +685,6 @@ namespace UnityEngine
 
         internal static Coroutine IniciarRutina(MonoBehaviour mb, IEnumerator rutina)
         {
-            if (rutina == null)
-                throw new NullReferenceException("routine is null");
             if (!mb.objeto.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
@@ -770,7 +723,6 @@ namespace UnityEngine
             object espera = c.rutina.Current;
             c.cuadroListo = cuadro + 1;
             c.esperaHasta = espera is WaitForSeconds ? tiempo + ((WaitForSeconds)espera).segundos : 0;
-            c.esperando = espera as Coroutine;
         }
 
         private static void Rutinas()
@@ -784,8 +736,7 @@ namespace UnityEngine
                     c.terminada = true;
                     continue;
                 }
-                if (cuadro < c.cuadroListo || tiempo + Tolerancia < c.esperaHasta
-                    || (c.esperando != null && !c.esperando.terminada))
+                if (cuadro < c.cuadroListo || tiempo + Tolerancia < c.esperaHasta)
                     continue;
                 Mover(c);
             }
@@ -848,20 +799,10 @@ namespace UnityEngine
             return !c.destruido && c.enabled && !c.objeto.destruido && c.objeto.activeInHierarchy;
         }
 
-        /// <summary>Sends the trigger message to the collider's object and to its Rigidbody's object, if another.</summary>
+        /// <summary>Sends the trigger message to the collider's object.</summary>
         private static void Avisar(Collider col, Collider otro, string mensaje)
         {
-            if (col.destruido)
-                return;
-            EnviarMensaje(col.objeto, mensaje, otro, true, SendMessageOptions.DontRequireReceiver);
-            for (Transform t = col.transform.padre; !ReferenceEquals(t, null); t = t.padre)
-            {
-                if (!ReferenceEquals(t.gameObject.GetComponent<Rigidbody>(), null))
-                {
-                    EnviarMensaje(t.gameObject, mensaje, otro, true, SendMessageOptions.DontRequireReceiver);
-                    break;
-                }
-            }
+            EnviarMensaje(col.objeto, mensaje, otro, SendMessageOptions.DontRequireReceiver);
         }
     }
 }

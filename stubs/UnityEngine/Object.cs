@@ -11,10 +11,6 @@ namespace UnityEngine
         internal bool destruido;
         private string nombre = "";
 
-        public Object()
-        {
-        }
-
         public string name
         {
             get { return ObtenerNombre(); }
@@ -56,20 +52,14 @@ namespace UnityEngine
 
         public override bool Equals(object other)
         {
-            Object o = other as Object;
-            if (o == null && other != null && !(other is Object))
+            if (other != null && !(other is Object))
                 return false;
-            return this == o;
+            return this == (Object)other;
         }
 
         public override int GetHashCode()
         {
             return id.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
         }
 
         /// <summary>Destroys the object at the end of the current frame (OnDisable/OnDestroy are called then).</summary>
@@ -80,14 +70,10 @@ namespace UnityEngine
             Motor.PedirDestruccion(obj);
         }
 
-        /// <summary>Keeps a root GameObject (or the object of a component) alive across level loads.</summary>
+        /// <summary>Keeps a root GameObject alive across level loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject;
-            if (ReferenceEquals(go, null) && target is Component)
-                go = ((Component)target).gameObject;
-            if (!ReferenceEquals(go, null))
-                go.conservar = true;
+            ((GameObject)target).conservar = true;
         }
 
         /// <summary>
@@ -114,14 +100,14 @@ namespace UnityEngine
             return o;
         }
 
-        /// <summary>First live component (or GameObject) of that type on an active object.</summary>
+        /// <summary>First live component of that type on an active object.</summary>
         public static Object FindObjectOfType(Type type)
         {
             Object[] todos = FindObjectsOfType(type);
             return todos.Length > 0 ? todos[0] : null;
         }
 
-        /// <summary>Every live component (or GameObject) of that type on active objects, in creation order.</summary>
+        /// <summary>Every live component of that type on active objects, in creation order.</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
             return Motor.Buscar(type).ToArray();

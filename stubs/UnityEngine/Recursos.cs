@@ -21,11 +21,6 @@ namespace UnityEngine
         {
             get { return contenido; }
         }
-
-        public override string ToString()
-        {
-            return contenido;
-        }
     }
 
     public static class Resources
@@ -43,19 +38,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A registered prefab (or a component of its root), else a TextAsset from Resources/path.xml or .txt,
-        /// else an AudioClip from any other Resources/path.* file; null when there is none.
+        /// A registered prefab, else a TextAsset from Resources/path.xml or .txt, else an AudioClip from any
+        /// other Resources/path.* file; null when there is none.
         /// </summary>
         public static Object Load(string path, Type systemTypeInstance)
         {
             GameObject prefab = Motor.Prefab(path);
-            if (!ReferenceEquals(prefab, null))
-            {
-                if (systemTypeInstance.IsAssignableFrom(typeof(GameObject)))
-                    return prefab;
-                if (typeof(Component).IsAssignableFrom(systemTypeInstance))
-                    return prefab.GetComponent(systemTypeInstance);
-            }
+            if (!ReferenceEquals(prefab, null) && systemTypeInstance.IsAssignableFrom(typeof(GameObject)))
+                return prefab;
             string completa = Path.Combine(AppContext.BaseDirectory, "Resources", path);
             string carpeta = Path.GetDirectoryName(completa);
             string nombre = Path.GetFileName(completa);
@@ -124,8 +114,8 @@ namespace UnityEngine
                 string[] partes = linea.Split('\t');
                 if (partes.Length != 3)
                     continue;
-                string clave = Desescapar(partes[1]);
-                string valor = Desescapar(partes[2]);
+                string clave = partes[1];
+                string valor = partes[2];
                 if (partes[0] == "i")
                     datos[clave] = int.Parse(valor, CultureInfo.InvariantCulture);
                 else if (partes[0] == "f")
@@ -140,26 +130,22 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) { Datos()[key] = value; }
         public static void SetString(string key, string value) { Datos()[key] = value; }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static string GetString(string key) { return GetString(key, ""); }
-
-        public static int GetInt(string key, int defaultValue)
+        public static int GetInt(string key)
         {
             object valor;
-            return Datos().TryGetValue(key, out valor) && valor is int ? (int)valor : defaultValue;
+            return Datos().TryGetValue(key, out valor) && valor is int ? (int)valor : 0;
         }
 
-        public static float GetFloat(string key, float defaultValue)
+        public static float GetFloat(string key)
         {
             object valor;
-            return Datos().TryGetValue(key, out valor) && valor is float ? (float)valor : defaultValue;
+            return Datos().TryGetValue(key, out valor) && valor is float ? (float)valor : 0f;
         }
 
-        public static string GetString(string key, string defaultValue)
+        public static string GetString(string key)
         {
             object valor;
-            return Datos().TryGetValue(key, out valor) && valor is string ? (string)valor : defaultValue;
+            return Datos().TryGetValue(key, out valor) && valor is string ? (string)valor : "";
         }
 
         public static bool HasKey(string key) { return Datos().ContainsKey(key); }
@@ -188,31 +174,9 @@ namespace UnityEngine
                     tipo = "s";
                     valor = (string)par.Value;
                 }
-                texto.Append(tipo).Append('\t').Append(Escapar(par.Key)).Append('\t').Append(Escapar(valor)).Append('\n');
+                texto.Append(tipo).Append('\t').Append(par.Key).Append('\t').Append(valor).Append('\n');
             }
             File.WriteAllText(rutaCargada, texto.ToString());
-        }
-
-        private static string Escapar(string s)
-        {
-            return (s ?? "").Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-        }
-
-        private static string Desescapar(string s)
-        {
-            StringBuilder r = new StringBuilder();
-            for (int i = 0; i < s.Length; i++)
-            {
-                char c = s[i];
-                if (c == '\\' && i + 1 < s.Length)
-                {
-                    char n = s[++i];
-                    r.Append(n == 't' ? '\t' : n == 'n' ? '\n' : n == 'r' ? '\r' : n);
-                }
-                else
-                    r.Append(c);
-            }
-            return r.ToString();
         }
     }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         private bool habilitado = true;
-        private Material[] materiales = new Material[0];
         private string capaOrden = "Default";
 
         public bool enabled
@@ -17,33 +16,21 @@ namespace UnityEngine
             set { habilitado = value; }
         }
 
+        /// <summary>The stand-in has no materials.</summary>
         public Material sharedMaterial
         {
-            get { return materiales.Length > 0 ? materiales[0] : null; }
-            set
-            {
-                if (materiales.Length == 0)
-                    materiales = new Material[1];
-                materiales[0] = value;
-            }
+            get { return null; }
         }
 
         public Material[] sharedMaterials
         {
-            get { return (Material[])materiales.Clone(); }
-            set { materiales = value == null ? new Material[0] : (Material[])value.Clone(); }
+            get { return new Material[0]; }
         }
 
         public string sortingLayerName
         {
             get { return capaOrden; }
             set { capaOrden = value; }
-        }
-
-        /// <summary>World axis-aligned bounds (a point at the object's position unless a MeshRenderer has a size).</summary>
-        public virtual Bounds bounds
-        {
-            get { return new Bounds(transform.position, Vector3.zero); }
         }
     }
 
@@ -56,7 +43,7 @@ namespace UnityEngine
         /// </summary>
         public Vector3 tamano = Vector3.zero;
 
-        public override Bounds bounds
+        public Bounds bounds
         {
             get { return Collider.CajaMundial(transform, Vector3.zero, tamano); }
         }
@@ -138,7 +125,6 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         private float duracion = 5f;
-        private bool reproduciendo;
 
         /// <summary>Length of the effect in seconds (settable here so a scene can give it).</summary>
         public float duration
@@ -147,14 +133,8 @@ namespace UnityEngine
             set { duracion = value; }
         }
 
-        public bool isPlaying
-        {
-            get { return reproduciendo; }
-        }
-
         public void Play()
         {
-            reproduciendo = true;
         }
     }
 
@@ -182,12 +162,6 @@ namespace UnityEngine
         private float restante;
         private int cuadroInicio;
         private bool conTarea;
-
-        /// <summary>The last state started with Play(string) (null if none).</summary>
-        public string estadoActual
-        {
-            get { return estado; }
-        }
 
         /// <summary>Starts that state; playing the current state again changes nothing, as in Unity.</summary>
         public void Play(string stateName)
@@ -224,12 +198,6 @@ namespace UnityEngine
             bools[name] = value;
         }
 
-        public bool GetBool(string name)
-        {
-            bool valor;
-            return bools.TryGetValue(name, out valor) && valor;
-        }
-
         private bool Avanzar()
         {
             if (destruido || eventosPendientes == null)
@@ -253,9 +221,7 @@ namespace UnityEngine
 
     public enum FogMode
     {
-        Linear = 1,
-        Exponential = 2,
-        ExponentialSquared = 3
+        Exponential = 2
     }
 
     public static class RenderSettings

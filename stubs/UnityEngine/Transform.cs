@@ -52,11 +52,9 @@ namespace UnityEngine
             get { return ReferenceEquals(padre, null) ? escalaLocal : Vector3.Scale(padre.lossyScale, escalaLocal); }
         }
 
-        /// <summary>Parent; setting it keeps the world position, as SetParent does.</summary>
         public Transform parent
         {
             get { return padre; }
-            set { SetParent(value); }
         }
 
         public int childCount
@@ -87,12 +85,8 @@ namespace UnityEngine
             return b == 0f ? 0f : a / b;
         }
 
+        /// <summary>Changes the parent keeping the world position, rotation and scale.</summary>
         public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
-        }
-
-        public void SetParent(Transform parent, bool worldPositionStays)
         {
             Vector3 pos = position;
             Quaternion rot = rotation;
@@ -102,14 +96,11 @@ namespace UnityEngine
             padre = parent;
             if (!ReferenceEquals(parent, null))
                 parent.hijos.Add(this);
-            if (worldPositionStays)
-            {
-                position = pos;
-                rotation = rot;
-                Vector3 escalaPadre = ReferenceEquals(parent, null) ? Vector3.one : parent.lossyScale;
-                escalaLocal = new Vector3(Dividir(escala.x, escalaPadre.x), Dividir(escala.y, escalaPadre.y),
-                    Dividir(escala.z, escalaPadre.z));
-            }
+            position = pos;
+            rotation = rot;
+            Vector3 escalaPadre = ReferenceEquals(parent, null) ? Vector3.one : parent.lossyScale;
+            escalaLocal = new Vector3(Dividir(escala.x, escalaPadre.x), Dividir(escala.y, escalaPadre.y),
+                Dividir(escala.z, escalaPadre.z));
             Motor.CambioDeActividad(gameObject);
         }
 
@@ -129,7 +120,7 @@ namespace UnityEngine
         {
             Vector3 direccion = worldPosition - position;
             if (direccion.sqrMagnitude > 0f)
-                rotation = Quaternion.LookRotation(direccion, Vector3.up);
+                rotation = Quaternion.LookRotation(direccion);
         }
 
         /// <summary>Rotates about an axis through a world point by angle degrees.</summary>

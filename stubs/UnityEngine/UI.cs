@@ -187,30 +187,16 @@ namespace UnityEngine.UI
         {
         }
 
-        private float minimo;
-        private float maximo = 1f;
         private float valor;
         private SliderEvent alCambiar = new SliderEvent();
 
-        public float minValue
-        {
-            get { return minimo; }
-            set { minimo = value; }
-        }
-
-        public float maxValue
-        {
-            get { return maximo; }
-            set { maximo = value; }
-        }
-
-        /// <summary>Clamped to [minValue, maxValue]; a change raises onValueChanged.</summary>
+        /// <summary>Clamped to [0, 1] (the default range); a change raises onValueChanged.</summary>
         public float value
         {
             get { return valor; }
             set
             {
-                float nuevo = Mathf.Clamp(value, minimo, maximo);
+                float nuevo = Mathf.Clamp01(value);
                 if (valor == nuevo)
                     return;
                 valor = nuevo;
@@ -221,7 +207,6 @@ namespace UnityEngine.UI
         public SliderEvent onValueChanged
         {
             get { return alCambiar; }
-            set { alCambiar = value; }
         }
     }
 
@@ -236,7 +221,6 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick
         {
             get { return alHacerClic; }
-            set { alHacerClic = value; }
         }
     }
 }

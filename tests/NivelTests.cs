@@ -1,0 +1,145 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+public class NivelTests
+{
+    [Fact]
+    public void Nivel_EmpiezaConPresentacionYElVehiculoEnSuLugar()
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "pantalla", "clic Empezar", "esperar 1", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.Contains("texto: Pick up the patients and take them to the hospital.", pantallas[0]);
+        Assert.Contains("boton: Empezar", pantallas[0]);
+        Assert.Contains("jugador: Taxi0(Clone) en (0, 0, 20)", pantallas[0]);
+        Assert.DoesNotContain("boton: Pausa", pantallas[0]);
+        Assert.Contains("boton: Pausa", pantallas[1]);
+        Assert.Contains("imagen: CanvasGUIJuego/PanelGUIJuego", pantallas[1]);
+        Assert.DoesNotContain("boton: Empezar", pantallas[1]);
+    }
+
+    [Fact]
+    public void Enfermo_LlamaSeRecogeSeEntregaYPagaUnaVez()
+    {
+        string prefs = Partida.Prefs();
+        string salida = Partida.Jugar(prefs, Partida.AlNivel1, "clic Empezar", "esperar 4", "pantalla",
+            "ir Enfermo", "esperar 4", "pantalla", "ir MarcaDestino", "esperar 6", "pantalla", "esperar 12", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.Contains("texto: A patient is calling!", pantallas[0]);
+        Assert.Contains("radar: Enfermo", pantallas[0]);
+        Assert.Contains("imagen: CanvasGUIJuego/Reloj", pantallas[0]);
+        Assert.Contains("texto: Patient on board. Go to the hospital!", pantallas[1]);
+        Assert.Contains("radar: Destino", pantallas[1]);
+        Assert.Contains("texto: Patient saved!", pantallas[2]);
+        Assert.Contains("texto: 100", pantallas[2]);
+        Assert.DoesNotContain("radar: Destino", pantallas[2]);
+        Assert.Contains("radar: Enfermo", pantallas[3]);
+        Assert.Contains("texto: 100", pantallas[3]);
+        Assert.Contains("i\tCartoonRaceGold\t100", File.ReadAllText(prefs));
+    }
+
+    [Theory]
+    [InlineData("esperar 1")]
+    [InlineData("ir Enfermo")]
+    public void Enfermo_MuereSiSeLeAcabaElTiempo(string recoger)
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 4", recoger,
+            "esperar 30", Partida.Vigilar(40));
+        string[] pantallas = Partida.Pantallas(salida);
+        int muerte = Array.FindIndex(pantallas, p => p.Contains("texto: The patient died."));
+
+        Assert.True(muerte > 0);
+        Assert.DoesNotContain("radar: Destino", pantallas[muerte]);
+        Assert.DoesNotContain("radar: Enfermo", pantallas[muerte]);
+    }
+
+    [Fact]
+    public void FinDelNivel_GanadoGuardaElProgresoYPasaAlSiguiente()
+    {
+        string prefs = Partida.Prefs();
+        string salida = Partida.Jugar(prefs, Partida.AlNivel1, "clic Empezar", Partida.Entregar,
+            "esperar 6", Partida.Entregar, "esperar 2", "pantalla", "clic Seguir", "esperar 3", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.Contains("texto: Level passed!", pantallas[0]);
+        Assert.Contains("texto: 2 / 2", pantallas[0]);
+        Assert.Contains("imagen: Estrellas/Estrella3", pantallas[0]);
+        string guardado = File.ReadAllText(prefs);
+        Assert.Contains("i\tNIVEL_SUPERADO_1\t1", guardado);
+        Assert.Contains("i\tCANT_ESTRELLAS_1\t3", guardado);
+        Assert.Contains("escena: Nivel2", pantallas[1]);
+    }
+
+    [Fact]
+    public void FinDelNivel_PerdidoNoGuardaYSeRepite()
+    {
+        string prefs = Partida.Prefs("i\tCANT_ESTRELLAS_1\t2");
+        string salida = Partida.Jugar(prefs, Partida.AlNivel1, "clic Empezar", "esperar 60", "ir Enfermo", "esperar 4", "ir Agua",
+            "esperar 20", Partida.Vigilar(60), "clic Seguir", "esperar 3", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+        string resumen = pantallas.First(p => p.Contains("texto: Level failed."));
+
+        Assert.Contains("texto: 0 / 2", resumen);
+        Assert.DoesNotContain("imagen: Estrellas/Estrella1", resumen);
+        string guardado = File.ReadAllText(prefs);
+        Assert.DoesNotContain("NIVEL_SUPERADO_1", guardado);
+        Assert.Contains("i\tCANT_ESTRELLAS_1\t2", guardado);
+        Assert.Contains("boton: Empezar", pantallas.Last());
+    }
+
+    [Fact]
+    public void Pausa_CongelaElRelojYGuardaElVolumen()
+    {
+        string prefs = Partida.Prefs();
+        string salida = Partida.Jugar(prefs, Partida.AlNivel1, "clic Empezar", "esperar 4", "tecla Escape", "esperar 1", "pantalla",
+            "esperar 70", "deslizar VolumenJuego 0.5", "clic Continuar", "esperar 1", "pantalla",
+            "clic Pausa", "esperar 1", "clic Salir", "esperar 1", "pantalla", "clic SalirNo", "esperar 1", "pantalla",
+            "clic ReiniciarNivel", "esperar 3", "pantalla",
+            "clic Pausa", "esperar 1", "clic Salir", "esperar 1", "clic SalirSi", "esperar 3", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.Contains("texto: Paused", pantallas[0]);
+        Assert.DoesNotContain("boton: Pausa", pantallas[0]);
+        //70 s en pausa no terminan la vida del enfermo.
+        Assert.Contains("radar: Enfermo", pantallas[1]);
+        Assert.Contains("imagen: CanvasGUIJuego/Reloj", pantallas[1]);
+        Assert.DoesNotContain("texto: Paused", pantallas[1]);
+        Assert.Contains("volumen: 0.5", pantallas[1]);
+        Assert.Contains("f\tVOLUMEN\t0.5", File.ReadAllText(prefs));
+        Assert.Contains("texto: Leave the level?", pantallas[2]);
+        Assert.Contains("texto: Paused", pantallas[3]);
+        Assert.Contains("boton: Empezar", pantallas[4]);
+        Assert.Contains("escena: MenuPrincipal", pantallas[5]);
+    }
+
+    [Fact]
+    public void TiendaDesdeElJuego_VuelveAlNivel()
+    {
+        string prefs = Partida.Prefs();
+        string salida = Partida.Jugar(prefs, Partida.AlNivel1, "clic Empezar", Partida.Entregar,
+            "esperar 6", Partida.Entregar, "esperar 2", "clic Tienda", "esperar 3", "pantalla", "clic Jugar", "esperar 3", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.Contains("escena: BuyCar", pantallas[0]);
+        Assert.Contains("boton: Jugar", pantallas[0]);
+        Assert.Contains("escena: Nivel1", pantallas[1]);
+    }
+
+    [Fact]
+    public void Agua_ReiniciaLaAmbulanciaEnElHospitalYPierdeAlEnfermo()
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 4", "ir Enfermo", "esperar 4",
+            "ir Agua", "esperar 3", "pantalla", "esperar 12", "ir Enfermo", "esperar 4", "clic ReiniciarAmbulancia", "esperar 3", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.Contains("texto: The patient died.", pantallas[0]);
+        Assert.Contains("jugador: Taxi0(Clone) en (100, 3, 80)", pantallas[0]);
+        Assert.DoesNotContain("radar: Destino", pantallas[0]);
+        //El boton de reinicio pierde al segundo enfermo, el ultimo del nivel.
+        Assert.Contains("texto: 0 / 2", pantallas[1]);
+        Assert.Contains("jugador: Taxi0(Clone) en (100, 3, 80)", pantallas[1]);
+    }
+}
