@@ -208,6 +208,7 @@ static class Menus
     {
         GameObject aviso = Construir.Referencia(Construir.Objeto("Aviso", padre), NombresReferencias.NOMBRES_REFERENCIAS.AVISO_EN_PANTALLA);
         Construir.Texto("TextoAviso", aviso);
+        aviso.AddComponent<AnimacionFadeGUI>();
         return aviso.AddComponent<ManagerAvisosJuego>();
     }
 }

@@ -32,7 +32,7 @@ public class AnimacionFadeGUI : MonoBehaviour
     /// <summary>
     /// Cambia la transparencia de los gráficos del panel al instante.
     /// </summary>
-    protected void PonerAlfa(float alfa)
+    public void PonerAlfa(float alfa)
     {
         foreach (Graphic grafico in GetComponentsInChildren<Graphic>())
         {

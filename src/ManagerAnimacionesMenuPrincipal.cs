@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Fundidos de los paneles del menu principal. Va en el mismo objeto que ManagerLogicaMenuPrincipal, que
@@ -28,8 +27,8 @@ public class ManagerAnimacionesMenuPrincipal : MonoBehaviour
     /// </summary>
     void Start()
     {
-        Ocultar(settings);
-        Ocultar(exit);
+        settings.PonerAlfa(0f);
+        exit.PonerAlfa(0f);
     }
     #endregion
 
@@ -72,16 +71,6 @@ public class ManagerAnimacionesMenuPrincipal : MonoBehaviour
         menu.ResetReversa();
         settings.ResetReversa();
         exit.ResetReversa();
-    }
-    #endregion
-
-    #region Metodos privados
-    private void Ocultar(AnimacionFadeGUI panel)
-    {
-        foreach (Graphic grafico in panel.GetComponentsInChildren<Graphic>())
-        {
-            grafico.canvasRenderer.SetAlpha(0f);
-        }
     }
     #endregion
 }

@@ -2,34 +2,29 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Aviso en pantalla de la selección de nivel y de la tienda: muestra un texto en su Text hijo con un fundido
-/// de entrada y lo oculta pasados tiempoEnPantalla segundos.
+/// Aviso en pantalla de la selección de nivel y de la tienda: muestra un texto en su Text hijo con el fundido
+/// de entrada de su AnimacionFadeGUI y lo oculta pasados tiempoEnPantalla segundos.
 /// </summary>
 public class ManagerAvisosJuego : MonoBehaviour
 {
     #region Campos
-    /// <summary>
-    /// Duración de los fundidos de entrada y de salida.
-    /// </summary>
-    public float tiempoDuracion = .5f;
     /// <summary>
     /// Segundos que el aviso queda en pantalla.
     /// </summary>
     public float tiempoEnPantalla = 3f;
 
     private Text texto;
+    private AnimacionFadeGUI fade;
     #endregion
 
     #region Inits
     void Start()
     {
         texto = GetComponentInChildren<Text>();
+        fade = GetComponent<AnimacionFadeGUI>();
 
         //El aviso empieza oculto.
-        foreach (Graphic grafico in GetComponentsInChildren<Graphic>())
-        {
-            grafico.canvasRenderer.SetAlpha(0f);
-        }
+        fade.PonerAlfa(0f);
     }
     #endregion
 
@@ -40,7 +35,7 @@ public class ManagerAvisosJuego : MonoBehaviour
     public void PlayAnimation(string textoAMostrar)
     {
         texto.text = textoAMostrar;
-        Fundir(1f);
+        fade.Reset();
 
         CancelInvoke("Ocultar");
         Invoke("Ocultar", tiempoEnPantalla);
@@ -48,15 +43,7 @@ public class ManagerAvisosJuego : MonoBehaviour
 
     private void Ocultar()
     {
-        Fundir(0f);
-    }
-
-    private void Fundir(float alfa)
-    {
-        foreach (Graphic grafico in GetComponentsInChildren<Graphic>())
-        {
-            grafico.CrossFadeAlpha(alfa, tiempoDuracion, true);
-        }
+        fade.ResetReversa();
     }
     #endregion
 }

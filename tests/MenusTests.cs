@@ -108,9 +108,11 @@ public class MenusTests
     {
         string prefs = Partida.Prefs("i\tCartoonRaceGold\t400");
         string salida = Partida.Jugar(prefs, Partida.AlMenu, "clic Tienda", "esperar 3",
-            "clic Taxi1", "clic Taxi1", "esperar 1", "pantalla");
-        Assert.Contains("texto: Not enough coins.", salida);
-        Assert.Contains("texto: 400", salida);
+            "clic Taxi1", "clic Taxi1", "esperar 1", "pantalla", "esperar 4", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+        Assert.Contains("texto: Not enough coins.", pantallas[0]);
+        Assert.Contains("texto: 400", pantallas[0]);
+        Assert.DoesNotContain("texto: Not enough coins.", pantallas[1]);
         Assert.Contains("s\tTAXI_DESBLOQUEADO_1\t0", File.ReadAllText(prefs));
     }
 
