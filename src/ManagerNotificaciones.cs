@@ -37,10 +37,8 @@ public class ManagerNotificaciones : MonoBehaviour
     }
 
     /// <summary>
-    /// Envía la notificación a los oyentes vivos; los destruidos se descartan.
-    /// SendMessage llega a todos los scripts del objeto del oyente, así que los scripts de un mismo objeto
-    /// comparten sus suscripciones: cada objeto recibe la notificación una sola vez, aunque varios de sus
-    /// scripts se hayan suscrito.
+    /// Envía la notificación a los oyentes vivos; los destruidos se descartan. SendMessage llega a todos los
+    /// scripts del objeto del oyente, así que los scripts de un mismo objeto comparten sus suscripciones.
     /// </summary>
     public void PostNotification(Component sender, string nombreNotificacion)
     {
@@ -53,14 +51,8 @@ public class ManagerNotificaciones : MonoBehaviour
         listado.RemoveAll(oyente => oyente == null);
 
         // Se recorre una copia: un oyente puede suscribirse o desuscribirse mientras se notifica.
-        List<GameObject> notificados = new List<GameObject>();
         foreach (Component oyente in listado.ToArray())
         {
-            if (oyente == null || notificados.Contains(oyente.gameObject))
-            {
-                continue;
-            }
-            notificados.Add(oyente.gameObject);
             oyente.SendMessage(nombreNotificacion, sender, SendMessageOptions.DontRequireReceiver);
         }
     }
