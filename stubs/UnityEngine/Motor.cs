@@ -335,7 +335,7 @@ namespace UnityEngine
             return lista;
         }
 
-        // ---------------------------------------------------------------- prefabs and copies
+        // ---------------------------------------------------------------- prefabs
 
         internal static GameObject Prefab(string ruta)
         {
@@ -352,87 +352,14 @@ namespace UnityEngine
             return prefab;
         }
 
+        /// <summary>Instantiate builds a fresh copy of a registered prefab with its builder.</summary>
         internal static GameObject Instanciar(GameObject original)
         {
-            Func<GameObject> constructor;
             List<GameObject> creados;
-            GameObject raiz;
-            if (constructorDePrefab.TryGetValue(original, out constructor))
-                raiz = Construir(true, constructor, out creados);
-            else
-                raiz = Construir(true, () => Copiar(original), out creados);
+            GameObject raiz = Construir(true, constructorDePrefab[original], out creados);
             raiz.name = original.name + "(Clone)";
             Despertar(creados);
             return raiz;
-        }
-
-        /// <summary>Copies an object tree: names, tags, active flags, transforms and component fields
-        /// (public fields of scripts, every field of engine components); references inside the tree are
-        /// pointed at the copies.</summary>
-        private static GameObject Copiar(GameObject original)
-        {
-            Dictionary<Object, Object> mapa = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
-            List<Component[]> pares = new List<Component[]>();
-            GameObject copia = CopiarArbol(original, null, mapa, pares);
-            copia.transform.posicionLocal = original.transform.position;
-            copia.transform.rotacionLocal = original.transform.rotation;
-            copia.transform.escalaLocal = original.transform.lossyScale;
-            foreach (Component[] par in pares)
-                CopiarCampos(par[0], par[1], mapa);
-            return copia;
-        }
-
-        private static GameObject CopiarArbol(GameObject original, Transform padre, Dictionary<Object, Object> mapa, List<Component[]> pares)
-        {
-            GameObject copia = new GameObject(original.name);
-            copia.tag = original.tag;
-            copia.activoPropio = original.activoPropio;
-            mapa[original] = copia;
-            mapa[original.transform] = copia.transform;
-            Transform t = copia.transform;
-            t.posicionLocal = original.transform.posicionLocal;
-            t.rotacionLocal = original.transform.rotacionLocal;
-            t.escalaLocal = original.transform.escalaLocal;
-            if (!ReferenceEquals(padre, null))
-            {
-                t.padre = padre;
-                padre.hijos.Add(t);
-            }
-            foreach (Component c in original.componentes)
-            {
-                if (c is Transform)
-                    continue;
-                Component nuevo = (Component)Activator.CreateInstance(c.GetType(), true);
-                nuevo.objeto = copia;
-                copia.componentes.Add(nuevo);
-                mapa[c] = nuevo;
-                pares.Add(new[] { c, nuevo });
-            }
-            foreach (Transform hijo in original.transform.hijos)
-                CopiarArbol(hijo.gameObject, t, mapa, pares);
-            return copia;
-        }
-
-        private static void CopiarCampos(Component origen, Component destino, Dictionary<Object, Object> mapa)
-        {
-            if (origen is Behaviour)
-                ((Behaviour)destino).habilitado = ((Behaviour)origen).habilitado;
-            Assembly motor = typeof(Object).Assembly;
-            for (Type t = origen.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour)
-                 && t != typeof(Component); t = t.BaseType)
-            {
-                foreach (FieldInfo campo in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (campo.IsDefined(typeof(NonSerializedAttribute), false) || !(campo.IsPublic || campo.DeclaringType.Assembly == motor))
-                        continue;
-                    object valor = campo.GetValue(origen);
-                    Object referencia = valor as Object;
-                    Object copia;
-                    if (!ReferenceEquals(referencia, null) && mapa.TryGetValue(referencia, out copia))
-                        valor = copia;
-                    campo.SetValue(destino, valor);
-                }
-            }
         }
 
         // ---------------------------------------------------------------- destruction and levels

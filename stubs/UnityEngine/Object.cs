@@ -77,27 +77,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Copies an object. A prefab registered with Motor.RegistrarPrefab is built again by its builder
-        /// (a fresh live copy named "name(Clone)"); any other GameObject is copied field by field.
+        /// A prefab registered with Motor.RegistrarPrefab is built again by its builder: a fresh live copy
+        /// named "name(Clone)".
         /// </summary>
         public static Object Instantiate(Object original)
         {
-            if (ReferenceEquals(original, null))
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject go = original as GameObject;
-            if (!ReferenceEquals(go, null))
-                return Motor.Instanciar(go);
-            Component c = original as Component;
-            if (!ReferenceEquals(c, null))
-            {
-                int indice = c.gameObject.componentes.IndexOf(c);
-                GameObject copia = Motor.Instanciar(c.gameObject);
-                return copia.componentes[indice];
-            }
-            Object o = (Object)original.MemberwiseClone();
-            o.id = ++contador;
-            o.PonerNombre(original.name + "(Clone)");
-            return o;
+            return Motor.Instanciar((GameObject)original);
         }
 
         /// <summary>First live component of that type on an active object.</summary>

@@ -98,7 +98,6 @@ namespace UnityEngine.UI
     public class Graphic : MonoBehaviour
     {
         private Color colorPropio = Color.white;
-        [NonSerialized]
         private IEnumerator fundido;
 
         public Color color
