@@ -392,6 +392,16 @@ namespace UnityEngine
                 return;
             }
             Component c = (Component)o;
+            Deshabilitar(c);
+            if (c.despertado && c is MonoBehaviour)
+                Llamar(c, "OnDestroy");
+            c.destruido = true;
+            c.objeto.componentes.Remove(c);
+        }
+
+        /// <summary>OnDisable of an enabled Behaviour that is going away.</summary>
+        private static void Deshabilitar(Component c)
+        {
             Behaviour b = c as Behaviour;
             if (b != null && b.habilitadoMotor)
             {
@@ -400,10 +410,6 @@ namespace UnityEngine
                 if (c is MonoBehaviour)
                     Llamar(c, "OnDisable");
             }
-            if (c.despertado && c is MonoBehaviour)
-                Llamar(c, "OnDestroy");
-            c.destruido = true;
-            c.objeto.componentes.Remove(c);
         }
 
         private static void DestruirObjeto(GameObject raiz)
@@ -413,16 +419,7 @@ namespace UnityEngine
             foreach (GameObject go in arbol)
             {
                 foreach (Component c in go.componentes.ToArray())
-                {
-                    Behaviour b = c as Behaviour;
-                    if (b != null && b.habilitadoMotor)
-                    {
-                        b.habilitadoMotor = false;
-                        b.AlDeshabilitar();
-                        if (c is MonoBehaviour)
-                            Llamar(c, "OnDisable");
-                    }
-                }
+                    Deshabilitar(c);
             }
             foreach (GameObject go in arbol)
                 foreach (Component c in go.componentes.ToArray())
