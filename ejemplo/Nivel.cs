@@ -8,7 +8,8 @@ using Piezas = Construir;
 /// editor de Unity para sus scripts. Los objetos se crean en el orden en que deben correr sus Awake: primero
 /// Config (las opciones del nivel), despues el audio, el manager y el vehiculo.
 /// Lugares (x, z): vehiculo en (0, 20); enfermos en (60, -60), (-60, 60) y (150, -120); hospital en (100, 100)
-/// con la llegada (y la marca de destino cuando hay enfermo) en (100, 80); agua en (-150, -150).
+/// con la llegada (y la marca de destino cuando hay enfermo) en (100, 80); agua en (-150, -150) y su fondo
+/// 15 m mas abajo; las afueras en (3000, 3000), lejos de toda la ciudad.
 /// </summary>
 static class Nivel
 {
@@ -49,8 +50,8 @@ static class Nivel
         GameObject camaraJuego = Piezas.Referencia(Piezas.Objeto("CamaraJuego"), NombresReferencias.NOMBRES_REFERENCIAS.CAMARA_JUEGO);
         camaraJuego.tag = "MainCamera";
         camaraJuego.transform.position = new Vector3(0f, 10f, 5f);
-        //Todo el nivel queda a menos de farClipPlane + 10 del vehiculo: el radar y los controladores de la ciudad
-        //apagan lo que esta mas lejos.
+        //El radar y los controladores de la ciudad apagan lo que esta a mas de farClipPlane + 10 del vehiculo:
+        //todo el nivel queda mas cerca, salvo las afueras.
         camaraJuego.AddComponent<Camera>().farClipPlane = 1000f;
         camaraJuego.AddComponent<AudioListener>();
         camaraJuego.AddComponent<Skybox>();
@@ -121,7 +122,7 @@ static class Nivel
 
     /// <summary>
     /// Los lugares del juego: donde aparecen los enfermos, el hospital con su punto de llegada, la marca de
-    /// destino (con su trigger) y su marca luminosa, y el agua que reinicia la ambulancia.
+    /// destino (con su trigger) y su marca luminosa, el agua que reinicia la ambulancia, su fondo y las afueras.
     /// </summary>
     private static void Lugares()
     {
@@ -146,8 +147,12 @@ static class Nivel
         marcaDestino.AddComponent<Destino>();
 
         GameObject marcaLuminosa = Piezas.Referencia(Piezas.Objeto("MarcaLuminosaDestino"), NombresReferencias.NOMBRES_REFERENCIAS.MARCA_LUMINOSA_DESTINO);
-        marcaLuminosa.AddComponent<MeshRenderer>().tamano = new Vector3(1f, 20f, 1f);
-        marcaLuminosa.AddComponent<SetRenderQueue>().queue = 3000;
+        MeshRenderer mallaMarca = marcaLuminosa.AddComponent<MeshRenderer>();
+        mallaMarca.tamano = new Vector3(1f, 20f, 1f);
+        mallaMarca.sharedMaterial = new Material();
+        SetRenderQueue colaMarca = marcaLuminosa.AddComponent<SetRenderQueue>();
+        colaMarca.queue = 3000;
+        colaMarca.queues = new int[] { 3010 };
         scriptFollowOffset seguirMarca = marcaLuminosa.AddComponent<scriptFollowOffset>();
         seguirMarca.objetoASeguir = marcaDestino.transform;
         seguirMarca.offset = new Vector3(0f, 10f, 0f);
@@ -158,6 +163,10 @@ static class Nivel
         triggerAgua.isTrigger = true;
         triggerAgua.size = new Vector3(100f, 2f, 100f);
         agua.AddComponent<CatchAllAgua>();
+        //Bajo la superficie y fuera de la caja del agua: la camara se hunde con el vehiculo y se prende la niebla.
+        Piezas.Objeto("FondoAgua").transform.position = new Vector3(-150f, -20f, -150f);
+        //Fuera de los triggers de los chunks y a mas de farClipPlane + 10 de todo el nivel.
+        Piezas.Objeto("Afueras").transform.position = new Vector3(3000f, 0f, 3000f);
     }
 
     /// <summary>

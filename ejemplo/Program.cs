@@ -219,6 +219,17 @@ static class Program
             if (sprite.gameObject.activeInHierarchy && sprite.enabled && sprite.alpha > 0f)
                 Console.WriteLine("radar: " + sprite.spriteName);
         }
+        foreach (Renderer malla in UnityEngine.Object.FindObjectsOfType(typeof(Renderer)))
+        {
+            if (!(malla is MeshRenderer || malla is SkinnedMeshRenderer) || !malla.enabled || !malla.gameObject.activeInHierarchy)
+                continue;
+            if (malla.sharedMaterial != null)
+                Console.WriteLine("malla: " + malla.gameObject.name + " (cola " + malla.sharedMaterial.renderQueue + ")");
+            else
+                Console.WriteLine("malla: " + malla.gameObject.name);
+        }
+        if (RenderSettings.fog)
+            Console.WriteLine("niebla");
         GameObject jugador = GameObject.FindGameObjectWithTag(CadenaMensajes.tagJugador);
         if (jugador != null)
         {

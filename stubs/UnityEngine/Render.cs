@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): rendering side. Nothing is drawn; components keep their
-// values. Renderer, MeshRenderer (size given by the scene in `tamano`), SkinnedMeshRenderer, MeshFilter,
-// Material, Sprite, Camera, Skybox, ParticleSystem, LensFlare, Animator, RenderSettings.
+// values (a Renderer its materials). Renderer, MeshRenderer (size given by the scene in `tamano`),
+// SkinnedMeshRenderer, MeshFilter, Material, Sprite, Camera, Skybox, ParticleSystem, LensFlare, Animator, RenderSettings.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -16,15 +16,20 @@ namespace UnityEngine
             set { habilitado = value; }
         }
 
-        /// <summary>The stand-in has no materials.</summary>
+        private Material[] materiales = new Material[0];
+
+        /// <summary>The first of the renderer's materials, as in Unity; null when it has none.</summary>
         public Material sharedMaterial
         {
-            get { return null; }
+            get { return materiales.Length > 0 ? materiales[0] : null; }
+            set { sharedMaterials = new Material[] { value }; }
         }
 
+        /// <summary>A copy of the array; its materials are the renderer's own, as in Unity.</summary>
         public Material[] sharedMaterials
         {
-            get { return new Material[0]; }
+            get { return (Material[])materiales.Clone(); }
+            set { materiales = (Material[])value.Clone(); }
         }
 
         public string sortingLayerName
