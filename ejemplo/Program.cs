@@ -217,7 +217,7 @@ static class Program
         foreach (UISprite sprite in UnityEngine.Object.FindObjectsOfType(typeof(UISprite)))
         {
             if (sprite.gameObject.activeInHierarchy && sprite.enabled && sprite.alpha > 0f)
-                Console.WriteLine("radar: " + sprite.spriteName);
+                Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "radar: {0} en ({1:0}, {2:0})", sprite.spriteName, sprite.transform.localPosition.x, sprite.transform.localPosition.y));
         }
         foreach (Renderer malla in UnityEngine.Object.FindObjectsOfType(typeof(Renderer)))
         {
@@ -228,6 +228,11 @@ static class Program
             else
                 Console.WriteLine("malla: " + malla.gameObject.name);
         }
+        foreach (LightAmbulance luz in UnityEngine.Object.FindObjectsOfType(typeof(LightAmbulance)))
+        {
+            if (luz.gameObject.activeInHierarchy)
+                Console.WriteLine("luz: " + luz.gameObject.name + " " + luz.GetComponent<LensFlare>().brightness.ToString("0.##", CultureInfo.InvariantCulture));
+        }
         if (RenderSettings.fog)
             Console.WriteLine("niebla");
         GameObject jugador = GameObject.FindGameObjectWithTag(CadenaMensajes.tagJugador);
@@ -235,6 +240,8 @@ static class Program
         {
             Vector3 posicion = jugador.transform.position;
             Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "jugador: {0} en ({1:0}, {2:0}, {3:0})", jugador.name, posicion.x, posicion.y, posicion.z));
+            ManagerAmbulancia mandos = jugador.GetComponent<ManagerAmbulancia>();
+            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "mandos: acelerar {0:0}, frenar {1:0}, derecha {2:0}, izquierda {3:0}", mandos.ValorAceleracion, mandos.ValorFrenado, mandos.InputDer, mandos.InputIzq));
         }
         Console.WriteLine("volumen: " + AudioListener.volume.ToString("0.##", CultureInfo.InvariantCulture));
     }

@@ -142,4 +142,75 @@ public class NivelTests
         Assert.Contains("texto: 0 / 2", pantallas[1]);
         Assert.Contains("jugador: Taxi0(Clone) en (100, 3, 80)", pantallas[1]);
     }
+
+    [Fact]
+    public void FondoDelAgua_PrendeLaNieblaYElReinicioLaApaga()
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 1", "pantalla",
+            "ir FondoAgua", "esperar 2", "pantalla", "clic ReiniciarAmbulancia", "esperar 1", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.DoesNotContain("niebla", pantallas[0]);
+        Assert.Contains("niebla", pantallas[1]);
+        Assert.DoesNotContain("niebla", pantallas[2]);
+        Assert.Contains("jugador: Taxi0(Clone) en (100, 3, 80)", pantallas[2]);
+    }
+
+    [Fact]
+    public void Radar_LasMarcasSiguenAlJugador()
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 1", "pantalla",
+            "esperar 3", "pantalla", "ir Enfermo", "esperar 4", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        //Desde (0, 20) el hospital esta a (100, 80): el borde del radar lo deja en x = 90.
+        Assert.Contains("radar: Hospital en (90, 80)", pantallas[0]);
+        Assert.DoesNotContain("radar: Enfermo", pantallas[0]);
+        Assert.Contains("radar: Enfermo en (", pantallas[1]);
+        Assert.Contains("radar: Hospital en (", pantallas[2]);
+        Assert.DoesNotContain("radar: Hospital en (90, 80)", pantallas[2]);
+        Assert.DoesNotContain("radar: Enfermo", pantallas[2]);
+    }
+
+    [Fact]
+    public void Ciudad_LoLejanoSeApagaYVuelveAlAcercarse()
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 1",
+            "ir Afueras", "esperar 2", "pantalla", "ir LugarSpawn0", "esperar 2", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.DoesNotContain("malla: chunk", pantallas[0]);
+        Assert.DoesNotContain("malla: AutoTrafico", pantallas[0]);
+        Assert.DoesNotContain("malla: Cuerpo", pantallas[0]);
+        Assert.Contains("malla: chunk0", pantallas[1]);
+        Assert.Contains("malla: AutoTrafico", pantallas[1]);
+        Assert.Contains("malla: Cuerpo", pantallas[1]);
+    }
+
+    [Fact]
+    public void MandosTactiles_PonenSusValoresYAlSoltarVuelvenACero()
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 1",
+            "presionar Acelerar", "presionar Frenar", "presionar DoblarDer", "presionar DoblarIzq", "pantalla",
+            "soltar Acelerar", "soltar Frenar", "soltar DoblarDer", "soltar DoblarIzq", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+
+        Assert.Contains("mandos: acelerar 100, frenar -100, derecha -100, izquierda -100", pantallas[0]);
+        Assert.Contains("mandos: acelerar 0, frenar 0, derecha 0, izquierda 0", pantallas[1]);
+    }
+
+    [Fact]
+    public void Sirena_SusLucesTitilanMientrasEstaPrendida()
+    {
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 1", "pantalla",
+            "clic SirenaOn", "pantalla", "esperar 0.1", "pantalla", "clic SirenaOff", "pantalla");
+        string[] pantallas = Partida.Pantallas(salida);
+        Func<string, string> luces = p => string.Join("\n", p.Split('\n').Where(l => l.StartsWith("luz: ")));
+
+        Assert.Equal("", luces(pantallas[0]));
+        Assert.Contains("luz: LuzRoja", pantallas[1]);
+        Assert.Contains("luz: LuzAzul", pantallas[1]);
+        Assert.NotEqual(luces(pantallas[1]), luces(pantallas[2]));
+        Assert.Equal("", luces(pantallas[3]));
+    }
 }

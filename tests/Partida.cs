@@ -18,9 +18,6 @@ static class Partida
     public const string Entregar = "esperar 4\nir Enfermo\nesperar 4\nir MarcaDestino\nesperar 6";
 
     /// <summary>
-    /// Un archivo de PlayerPrefs nuevo con estas lineas (tipo, clave y valor separados por tabuladores).
-    /// </summary>
-    /// <summary>
     /// Ordenes que miran la pantalla cada 2 s durante segundos.
     /// </summary>
     public static string Vigilar(int segundos)
@@ -28,6 +25,9 @@ static class Partida
         return string.Concat(System.Linq.Enumerable.Repeat("esperar 2\npantalla\n", segundos / 2));
     }
 
+    /// <summary>
+    /// Un archivo de PlayerPrefs nuevo con estas lineas (tipo, clave y valor separados por tabuladores).
+    /// </summary>
     public static string Prefs(params string[] lineas)
     {
         string ruta = Path.GetTempFileName();
