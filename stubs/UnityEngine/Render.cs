@@ -22,14 +22,13 @@ namespace UnityEngine
         public Material sharedMaterial
         {
             get { return materiales.Length > 0 ? materiales[0] : null; }
-            set { sharedMaterials = new Material[] { value }; }
+            set { materiales = new Material[] { value }; }
         }
 
         /// <summary>A copy of the array; its materials are the renderer's own, as in Unity.</summary>
         public Material[] sharedMaterials
         {
             get { return (Material[])materiales.Clone(); }
-            set { materiales = (Material[])value.Clone(); }
         }
 
         public string sortingLayerName
