@@ -65,10 +65,11 @@ public class ManagerAvisosEnPantalla : MonoBehaviour
     /// <param name="textoAMostrar"></param>
     public void PlayAnimation(string textoAMostrar)
     {
-        // Both branches show the new text and restart the display time; the only difference is
-        // that a pending exit is cancelled first.
+        // Both branches show the new text and restart the display time; the first cancels the
+        // pending finish of a running exit, the second the pending exit.
         if (etapa != ETAPA_AVISO.ANIM_IN)
         {
+            CancelInvoke("TerminarMensaje");
             etapa = ETAPA_AVISO.ANIM_IN;
             texto.text = textoAMostrar;
             fade.Reset();
@@ -122,7 +123,7 @@ public class ManagerAvisosEnPantalla : MonoBehaviour
             }
             else if (etapa == ETAPA_AVISO.ANIM_OUT)
             {
-                fade.Reset();
+                PlayAnimation(texto.text);
             }
         }
         else

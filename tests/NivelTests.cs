@@ -91,6 +91,16 @@ public class NivelTests
     }
 
     [Fact]
+    public void Aviso_ElQueLlegaDuranteLaSalidaDelAnteriorQuedaSuTiempo()
+    {
+        //El aviso de la llamada (3.5 s) sale a los 8.5 s; el de subida llega durante esa salida y el de la muerte despues.
+        string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 6.5", "ir Enfermo", "esperar 3.5",
+            "clic ReiniciarAmbulancia", "esperar 4.5", "pantalla");
+
+        Assert.Contains("texto: The patient died.", Partida.Pantallas(salida)[0]);
+    }
+
+    [Fact]
     public void Pausa_CongelaElRelojYGuardaElVolumen()
     {
         string prefs = Partida.Prefs();
