@@ -283,7 +283,7 @@ public class ManagerEscenaJuego : MonoBehaviour
 
     private void OnReiniciarJuego(Component sender)
     {
-        SMGameEnvironment.Instance.SceneManager.LoadLevel(Application.loadedLevelName, "SMFadeTransition");
+        // PostReiniciarNivel, which posts this, reloads the level itself after the music fade.
     }
 
     private void OnRecogiendoEnfermo(Component sender)

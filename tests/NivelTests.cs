@@ -107,7 +107,7 @@ public class NivelTests
         string salida = Partida.Jugar(prefs, Partida.AlNivel1, "clic Empezar", "esperar 4", "tecla Escape", "esperar 1", "pantalla",
             "esperar 70", "deslizar VolumenJuego 0.5", "clic Continuar", "esperar 1", "pantalla",
             "clic Pausa", "esperar 1", "clic Salir", "esperar 1", "pantalla", "clic SalirNo", "esperar 1", "pantalla",
-            "clic ReiniciarNivel", "esperar 3", "pantalla",
+            "clic ReiniciarNivel", "esperar 0.5", "pantalla", "esperar 2.5", "pantalla",
             "clic Pausa", "esperar 1", "clic Salir", "esperar 1", "clic SalirSi", "esperar 3", "pantalla");
         string[] pantallas = Partida.Pantallas(salida);
 
@@ -121,8 +121,10 @@ public class NivelTests
         Assert.Contains("f\tVOLUMEN\t0.5", File.ReadAllText(prefs));
         Assert.Contains("texto: Leave the level?", pantallas[2]);
         Assert.Contains("texto: Paused", pantallas[3]);
-        Assert.Contains("boton: Empezar", pantallas[4]);
-        Assert.Contains("escena: MenuPrincipal", pantallas[5]);
+        //El nivel se vuelve a cargar una sola vez, despues de apagar la musica.
+        Assert.DoesNotContain("boton: Empezar", pantallas[4]);
+        Assert.Contains("boton: Empezar", pantallas[5]);
+        Assert.Contains("escena: MenuPrincipal", pantallas[6]);
     }
 
     [Fact]
