@@ -139,10 +139,12 @@ public class radar : MonoBehaviour {
 
 
 		// spriteObjetoCentral and transformObjetoCentral are only assigned here. Every position
-		// method reads them.
-		if(mostrarObjetoCentral){
+		// method reads them, so the central marker is always built; mostrarObjetoCentral only
+		// decides whether it is drawn.
+		{
 			GameObject objetoCentral = (GameObject)Instantiate(modeloPrefabObjetoEnRadar);
 			spriteObjetoCentral = objetoCentral.GetComponent<UISprite>();
+			spriteObjetoCentral.enabled = mostrarObjetoCentral;
 			spriteObjetoCentral.atlas = listadoSpritesObjetosRadar;
 			spriteObjetoCentral.spriteName = nombreTexturaObjetoCentral;
 
@@ -463,14 +465,19 @@ public class radar : MonoBehaviour {
 	}
 
 	public List<ObjetoBasicoEnRadar> GetObjetosConTag(NombresReferencias.NOMBRES_REFERENCIAS nombreReferenciaObjetoBuscado){
+		// Each list holds only its kind of configuration, in configRadar order.
+		int dinamicos = 0;
 		for(int i = 0; i < configRadar.Length; i++){
 			if(configRadar[i].nombreReferenciaObjeto == nombreReferenciaObjetoBuscado){
 				if(!configRadar[i].esObjetoCreadoDinamicamente){
-					return listadoDeObjetos[i];
+					return listadoDeObjetos[i - dinamicos];
 				}
 				else{
-					return listadoDeObjetosDinamicos[i];
+					return listadoDeObjetosDinamicos[dinamicos];
 				}
+			}
+			if(configRadar[i].esObjetoCreadoDinamicamente){
+				dinamicos++;
 			}
 		}
 		// Returns null when no configuration has the requested reference name.
@@ -499,8 +506,7 @@ public class radar : MonoBehaviour {
 		Invoke("BuscarNuevosObjetosDinamicos", 0.1f);
 	}
 	void OnPausaOn(Component sender){
-		StopCoroutine(ActualizarMarcasEnRadar ());
-		StopCoroutine (BuscarObjetosVisibles ());
+		StopAllCoroutines();
 		animFade.PlayReverse();
 	}
 	void OnPausaOff(Component sender){
@@ -510,8 +516,7 @@ public class radar : MonoBehaviour {
 	}
 
 	void OnRecogiendoEnfermo(Component sender){
-		StopCoroutine(ActualizarMarcasEnRadar ());
-		StopCoroutine (BuscarObjetosVisibles ());
+		StopAllCoroutines();
 		animFade.PlayReverse();
 	}
 
@@ -539,8 +544,7 @@ public class radar : MonoBehaviour {
 	}
 
 	void OnPorMostrarResumenFinalNivel(Component sender){
-		StopCoroutine(ActualizarMarcasEnRadar ());
-		StopCoroutine (BuscarObjetosVisibles ());
+		StopAllCoroutines();
 		animFade.PlayReverse();
 	}
 }

@@ -172,16 +172,20 @@ public class NivelTests
     public void Radar_LasMarcasSiguenAlJugador()
     {
         string salida = Partida.Jugar(Partida.Prefs(), Partida.AlNivel1, "clic Empezar", "esperar 1", "pantalla",
+            "tecla Escape", "ir LugarSpawn1", "esperar 1", "pantalla", "tecla Escape", "pantalla",
             "esperar 3", "pantalla", "ir Enfermo", "esperar 4", "pantalla");
         string[] pantallas = Partida.Pantallas(salida);
 
         //Desde (0, 20) el hospital esta a (100, 80): el borde del radar lo deja en x = 90.
         Assert.Contains("radar: Hospital en (90, 80)", pantallas[0]);
         Assert.DoesNotContain("radar: Enfermo", pantallas[0]);
-        Assert.Contains("radar: Enfermo en (", pantallas[1]);
-        Assert.Contains("radar: Hospital en (", pantallas[2]);
-        Assert.DoesNotContain("radar: Hospital en (90, 80)", pantallas[2]);
-        Assert.DoesNotContain("radar: Enfermo", pantallas[2]);
+        //En pausa las marcas no se mueven; al seguir, desde (-60, 60) el hospital queda en (90, 40).
+        Assert.Contains("radar: Hospital en (90, 80)", pantallas[1]);
+        Assert.Contains("radar: Hospital en (90, 40)", pantallas[2]);
+        Assert.Contains("radar: Enfermo en (", pantallas[3]);
+        Assert.Contains("radar: Hospital en (", pantallas[4]);
+        Assert.DoesNotContain("radar: Hospital en (90, 40)", pantallas[4]);
+        Assert.DoesNotContain("radar: Enfermo", pantallas[4]);
     }
 
     [Fact]

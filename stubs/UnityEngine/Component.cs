@@ -159,6 +159,11 @@ namespace UnityEngine
         {
             Motor.DetenerRutina(this, routine);
         }
+
+        public void StopAllCoroutines()
+        {
+            Motor.DetenerRutina(this, null);
+        }
     }
 
     public class YieldInstruction

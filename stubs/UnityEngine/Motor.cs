@@ -620,10 +620,11 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>Ends mb's routine started with that enumerator, or all of mb's routines when it is null.</summary>
         internal static void DetenerRutina(MonoBehaviour mb, IEnumerator rutina)
         {
             foreach (Coroutine c in rutinas)
-                if (ReferenceEquals(c.dueno, mb) && ReferenceEquals(c.rutina, rutina))
+                if (ReferenceEquals(c.dueno, mb) && (rutina == null || ReferenceEquals(c.rutina, rutina)))
                     c.terminada = true;
         }
 
