@@ -228,6 +228,11 @@ static class Program
             else
                 Console.WriteLine("malla: " + malla.gameObject.name);
         }
+        foreach (AudioSource audio in UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)))
+        {
+            if (audio.enabled && audio.gameObject.activeInHierarchy)
+                Console.WriteLine("audio: " + audio.gameObject.name);
+        }
         foreach (LightAmbulance luz in UnityEngine.Object.FindObjectsOfType(typeof(LightAmbulance)))
         {
             if (luz.gameObject.activeInHierarchy)

@@ -201,6 +201,8 @@ public class NivelTests
         Assert.Contains("malla: chunk0", pantallas[1]);
         Assert.Contains("malla: AutoTrafico", pantallas[1]);
         Assert.Contains("malla: Cuerpo", pantallas[1]);
+        Assert.DoesNotContain("audio: AutoTrafico", pantallas[0]);
+        Assert.Contains("audio: AutoTrafico", pantallas[1]);
     }
 
     [Fact]
