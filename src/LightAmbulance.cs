@@ -16,10 +16,10 @@ public class LightAmbulance : MonoBehaviour {
     {
         flare = GetComponentInChildren<LensFlare>();
 
-        if (iniciaEncendido)
+        if (!iniciaEncendido)
         {
-            // Starting at 1 instead of 0 moves the sine phase ahead, so the light begins at a
-            // different point of its cycle.
+            // Starting at 1 instead of 0 moves the sine phase ahead: with the default speed and
+            // offset the light begins on the dark half of its cycle, while from 0 it begins lit.
             cronometro = 1;
         }
     }
