@@ -57,6 +57,8 @@ public class Puntaje : MonoBehaviour {
 
 	private void ActivarAnimacion(bool activar) {
 		if (animacionImage != null) {
+			// Disabling the Animator is what stops the animation; StopPlayback only leaves playback mode.
+			animacionImage.enabled = activar;
 			if (activar) {
 				animacionImage.Play(0);
 			} else {
