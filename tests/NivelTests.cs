@@ -121,7 +121,7 @@ public class NivelTests
         Assert.Contains("f\tVOLUMEN\t0.5", File.ReadAllText(prefs));
         Assert.Contains("texto: Leave the level?", pantallas[2]);
         Assert.Contains("texto: Paused", pantallas[3]);
-        //El nivel se vuelve a cargar una sola vez, despues de apagar la musica.
+        //El nivel se vuelve a cargar despues de apagar la musica, no al instante.
         Assert.DoesNotContain("boton: Empezar", pantallas[4]);
         Assert.Contains("boton: Empezar", pantallas[5]);
         Assert.Contains("escena: MenuPrincipal", pantallas[6]);
