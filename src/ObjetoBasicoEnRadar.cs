@@ -33,11 +33,11 @@ public class ObjetoBasicoEnRadar {
 			spriteGUI.spriteName = nombreSpriteEnAtlas;
 			spriteGUI.transform.SetParent(contenedorGUI.transform);
 
-			UIStretch estrecho = spriteGUI.GetComponent<UIStretch>();
-			estrecho.container = contenedorGUI;
-			estrecho.relativeSize = sizeRelativo;
+			UIStretch stretch = spriteGUI.GetComponent<UIStretch>();
+			stretch.container = contenedorGUI;
+			stretch.relativeSize = sizeRelativo;
 			// The size follows the container's height, so the marker scales with the screen.
-			estrecho.style = UIStretch.Style.BasedOnHeight;
+			stretch.style = UIStretch.Style.BasedOnHeight;
 			
 			spriteGUI.transform.localPosition = Vector3.zero;
 			objetoGUI.transform.localPosition = Vector3.zero;

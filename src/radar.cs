@@ -112,11 +112,11 @@ public class radar : MonoBehaviour {
 
 		spriteCallesGPS = Singleton<ManagerReferencias>.Instance.ObtenerReferencia(NombresReferencias.NOMBRES_REFERENCIAS.CALLES_GPS).GetComponent<UISprite>();
 
-		string a = ConfigSingleton.Instance.option[ConfigSingleton.NOMBRE_CALLE_GPS];
+		string nombreCalleGPS = ConfigSingleton.Instance.option[ConfigSingleton.NOMBRE_CALLE_GPS];
 		string nombreAtlasDondeEstaCalle = string.Empty;
 		// A street name equal to nombreCallesNulas means the level has no street map. LateUpdate
 		// then skips all map work, and the radar sprite is destroyed after its size is read.
-		if(a.CompareTo(CadenaMensajes.nombreCallesNulas) == 0){
+		if(nombreCalleGPS.CompareTo(CadenaMensajes.nombreCallesNulas) == 0){
 			sinCalles = true;
 		}
 		else{
@@ -132,7 +132,7 @@ public class radar : MonoBehaviour {
 			GameObject entradaEspecificaAtlasCalles = Resources.Load<GameObject>(nombreAtlasDondeEstaCalle);
 
 			spriteCallesGPS.atlas = entradaEspecificaAtlasCalles.GetComponent<UIAtlas>();
-			spriteCallesGPS.spriteName = a;
+			spriteCallesGPS.spriteName = nombreCalleGPS;
 		}
 
 
@@ -373,11 +373,11 @@ public class radar : MonoBehaviour {
 		float largoTile = 0;
 		Vector2 tileMin = Vector2.zero;
 		Vector2 tileMax = Vector2.zero;
-		List<GameObject> l = Singleton<ManagerReferencias>.Instance.ObtenerMultiplesReferencias(NombresReferencias.NOMBRES_REFERENCIAS.LEVEL);
+		List<GameObject> niveles = Singleton<ManagerReferencias>.Instance.ObtenerMultiplesReferencias(NombresReferencias.NOMBRES_REFERENCIAS.LEVEL);
 		float cantMallas = 0;
 		Bounds boundsMalla;
-		for(int i = 0; i < l.Count; i++){
-			MeshRenderer[] mallas = l[i].GetComponentsInChildren<MeshRenderer>();
+		for(int i = 0; i < niveles.Count; i++){
+			MeshRenderer[] mallas = niveles[i].GetComponentsInChildren<MeshRenderer>();
 			cantMallas += mallas.Length;
 			if(i == 0){
 				tileMin.x = mallas[0].bounds.min.x;
@@ -407,8 +407,8 @@ public class radar : MonoBehaviour {
 		posCentroReferenciaCalles = new Vector2((tileMax.x + tileMin.x) / 2.0f, (tileMax.y + tileMin.y) / 2.0f);
 
 
-		GameObject objeotoRadar = Singleton<ManagerReferencias>.Instance.ObtenerReferencia(NombresReferencias.NOMBRES_REFERENCIAS.RADAR);
-		UISprite radar = objeotoRadar.GetComponent<UISprite>();
+		GameObject objetoRadar = Singleton<ManagerReferencias>.Instance.ObtenerReferencia(NombresReferencias.NOMBRES_REFERENCIAS.RADAR);
+		UISprite radar = objetoRadar.GetComponent<UISprite>();
 		// Half extents, using integer division. With a 200-px radar, a 28-px largest marker and
 		// border 2.8: 100 - 28/2.8 = 90.
 		sizeRadar = new Vector2(radar.width / 2, radar.height / 2);
@@ -420,7 +420,7 @@ public class radar : MonoBehaviour {
 		rectanguloRadar = new Rect(0, 0, 2.0f *Mathf.Max(max_dist_visible, maximaDistanciaVisibleCamara), 2.0f * Mathf.Max(max_dist_visible, maximaDistanciaVisibleCamara));
 
 		if(sinCalles){
-			Destroy(objeotoRadar);
+			Destroy(objetoRadar);
 		}
 	}
 	/// <summary>
