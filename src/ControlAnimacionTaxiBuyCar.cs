@@ -53,7 +53,8 @@ public class ControlAnimacionTaxiBuyCar : MonoBehaviour
     /// </summary>
     private void DejarDeGirarRuedasEntrada()
     {
-        // These private methods have no callers in these files.
+        // Animation events of the taxi clips call this, DejarDeGirarRuedasSalida, TerminoEntrada and
+        // TerminoSalidaAuto by name.
         DejarDeGirarRuedas();
     }
 

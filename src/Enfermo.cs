@@ -85,7 +85,7 @@ public class Enfermo : MonoBehaviour
     {
         if (tieneTarget)
         {
-            // Moves toward the target field, but no line shown sets a value for it.
+            // Moves toward Target, which ManagerAmbulancia sets at the pickup and at the hospital.
             cachedTransform.position = Vector3.Lerp(cachedTransform.position, Target, (vel * Time.deltaTime) / 10);
             distSeparacionAlTarget = Vector3.Distance(cachedTransform.position, Target);
 
